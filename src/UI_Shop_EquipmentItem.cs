@@ -46,7 +46,7 @@ public class UI_Shop_EquipmentItem : MonoBehaviour {
     /// <summary>
     /// 显示
     /// </summary>
-    public void Show(UI_Shop_EquipmentList uiParent, int _uiIndex, int _ID, ShopWindow _shopType, object param)
+    public void Show(UI_Shop_EquipmentList uiParent, int _uiIndex, int _ID, ShopWindow _shopType, object param = null)
     {
         uiEquipmentList = uiParent;
         uiIndex = _uiIndex;

@@ -1,0 +1,461 @@
+// Does Unity's part for the game: loads the scene (the UI root and the world), runs frames, delivers commands, prints the screen.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// Build() makes the scene; Run(command) does one command of DESIGN.md's table (msg, call, tap, press, release, drag,
+/// back, wait, show), runs frames for 0.5 s of real time after it (not after wait and show), and returns what was logged.
+/// Game types are found by name, so the host does not depend on which of them exist yet.
+/// </summary>
+public class GameHost
+{
+	public const float SecondsAfterCommand = 0.5f;
+
+	/// <summary>Starts the engine anew and loads the scene; returns the startup log.</summary>
+	public string Build()
+	{
+		Engine.Reset();
+		RegisterFacts();
+		Spawn("UI_Manage", "UI Root");
+		Spawn("GameCtrl", "World");
+		Engine.Frame();
+		return string.Join("\n", Engine.TakeLog());
+	}
+
+	/// <summary>The scene facts the game's code cannot tell: how many items a list holds, what an item prefab carries.</summary>
+	void RegisterFacts()
+	{
+		// PrefabBuilder.SetListCount(Type("UI_Shop_EquipmentList"), "equipmentList", 8);
+	}
+
+	static void Spawn(string typeName, string name)
+	{
+		var type = Type(typeName);
+		GameObject go;
+		if (type == null)
+		{
+			Say("no type " + typeName + " yet: " + name + " is empty");
+			go = new GameObject(name);
+		}
+		else
+		{
+			go = PrefabBuilder.Build(type, name);
+		}
+		Engine.AddToScene(go);
+	}
+
+	static System.Type Type(string name)
+	{
+		return PrefabBuilder.FindType(name);
+	}
+
+	static void Say(string line)
+	{
+		Engine.Print("[host] " + line);
+	}
+
+	public string Run(string command)
+	{
+		var words = Split(command.Trim(), ' ');
+		bool timed = true;
+		if (words.Count > 0)
+		{
+			string rest = command.Trim().Substring(words[0].Length).Trim();
+			try
+			{
+				switch (words[0])
+				{
+				case "msg":
+					Msg(words);
+					break;
+				case "call":
+					Call(words);
+					break;
+				case "tap":
+					Deliver("tap", rest, go => NGUITools.Click(go));
+					break;
+				case "press":
+					Deliver("press", rest, go => NGUITools.Press(go, true));
+					break;
+				case "release":
+					Deliver("release", rest, go => NGUITools.Press(go, false));
+					break;
+				case "drag":
+					var delta = new Vector2(Number(words[words.Count - 2]), Number(words[words.Count - 1]));
+					Deliver("drag", string.Join(" ", words.Skip(1).Take(words.Count - 3)), go => NGUITools.Drag(go, delta));
+					break;
+				case "back":
+					Engine.PressBack();
+					break;
+				case "wait":
+					Engine.Run(Number(words[1]));
+					timed = false;
+					break;
+				case "show":
+					Show(rest.Length == 0 ? null : rest);
+					timed = false;
+					break;
+				default:
+					Say("unknown command " + words[0]);
+					timed = false;
+					break;
+				}
+			}
+			catch (TargetInvocationException e)
+			{
+				Say("exception: " + Engine.Describe(e.InnerException));
+			}
+			catch (Exception e) when (e is ArgumentException || e is FormatException || e is InvalidOperationException || e is OverflowException)
+			{
+				Say("error: " + e.Message);
+			}
+		}
+		if (timed)
+		{
+			Engine.Run(SecondsAfterCommand);
+		}
+		return string.Join("\n", Engine.TakeLog());
+	}
+
+	static float Number(string s)
+	{
+		return float.Parse(s, CultureInfo.InvariantCulture);
+	}
+
+	/// <summary>msg NAME [PARAM]: UI_Manage.HandleMessage(NAME, PARAM).</summary>
+	void Msg(List<string> words)
+	{
+		var manage = Type("UI_Manage");
+		var instance = manage == null ? null : Instance(manage);
+		if (instance == null)
+		{
+			throw new InvalidOperationException("no UI_Manage");
+		}
+		var handle = manage.GetMethod("HandleMessage", BindingFlags.Public | BindingFlags.Instance);
+		var ps = handle.GetParameters();
+		var args = new object[ps.Length];
+		args[0] = Enum.Parse(ps[0].ParameterType, words[1]);
+		for (int i = 1; i < ps.Length; ++i)
+		{
+			args[i] = i + 1 < words.Count ? Parse(words[i + 1], ps[i].ParameterType) : ps[i].HasDefaultValue ? ps[i].DefaultValue : null;
+		}
+		handle.Invoke(instance, args);
+	}
+
+	/// <summary>call TYPE[.field...] METHOD ARGS...: a public method on the live instance, or a static one.</summary>
+	void Call(List<string> words)
+	{
+		var parts = words[1].Split('.');
+		var type = Type(parts[0]);
+		if (type == null)
+		{
+			throw new ArgumentException("no type " + parts[0]);
+		}
+		object target = Instance(type);
+		for (int i = 1; i < parts.Length; ++i)
+		{
+			var flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy;
+			var f = type.GetField(parts[i], flags);
+			var p = f == null ? type.GetProperty(parts[i], flags) : null;
+			if (f == null && p == null)
+			{
+				throw new ArgumentException(type.Name + " has no public " + parts[i]);
+			}
+			target = f != null ? f.GetValue(target) : p.GetValue(target);
+			if (target == null || (target is Object o && !o))
+			{
+				throw new ArgumentException(string.Join(".", parts.Take(i + 1)) + " is null");
+			}
+			type = target.GetType();
+		}
+		var args = words.Skip(3).ToList();
+		var methods = type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy)
+			.Where(m => m.Name == words[2] && m.GetParameters().Length >= args.Count && m.GetParameters().Count(p => !p.HasDefaultValue) <= args.Count);
+		Exception failed = new ArgumentException(type.Name + " has no public " + words[2] + " taking " + args.Count + " arguments");
+		foreach (var m in methods)
+		{
+			object[] values;
+			try
+			{
+				values = Arguments(args, m.GetParameters());
+			}
+			catch (Exception e) when (e is ArgumentException || e is FormatException || e is OverflowException)
+			{
+				failed = e;
+				continue;
+			}
+			if (!m.IsStatic && target == null)
+			{
+				throw new ArgumentException("no live " + type.Name);
+			}
+			var result = m.Invoke(m.IsStatic ? null : target, values);
+			if (m.ReturnType != typeof(void))
+			{
+				Say("-> " + (result == null ? "null" : result.ToString()));
+			}
+			return;
+		}
+		throw failed;
+	}
+
+	/// <summary>The first live active component of that type, else its static GetInstance()/Instance/instance.</summary>
+	static object Instance(System.Type type)
+	{
+		if (typeof(Component).IsAssignableFrom(type))
+		{
+			var live = Object.FindObjectOfType(type);
+			if (live != null)
+			{
+				return live;
+			}
+		}
+		var flags = BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy;
+		var get = type.GetMethod("GetInstance", flags, null, System.Type.EmptyTypes, null);
+		if (get != null)
+		{
+			return get.Invoke(null, null);
+		}
+		foreach (var name in new[] { "Instance", "instance" })
+		{
+			var p = type.GetProperty(name, flags);
+			if (p != null)
+			{
+				return p.GetValue(null);
+			}
+			var f = type.GetField(name, flags);
+			if (f != null)
+			{
+				return f.GetValue(null);
+			}
+		}
+		return null;
+	}
+
+	static object[] Arguments(List<string> args, ParameterInfo[] ps)
+	{
+		var values = new object[ps.Length];
+		for (int i = 0; i < ps.Length; ++i)
+		{
+			values[i] = i < args.Count ? Parse(args[i], ps[i].ParameterType) : ps[i].DefaultValue;
+		}
+		return values;
+	}
+
+	/// <summary>
+	/// Reads one argument for a parameter of type t: null, "quoted text", true/false, numbers, enum names, Vector2/Vector3(x,y[,z]),
+	/// Type(a,b,...) by the constructor with that many parameters, a path for a GameObject or component; for an object
+	/// parameter a bare word is a UIWindows value.
+	/// </summary>
+	public static object Parse(string s, System.Type t)
+	{
+		t = Nullable.GetUnderlyingType(t) ?? t;
+		if (s == "null")
+		{
+			return null;
+		}
+		if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
+		{
+			return s.Substring(1, s.Length - 2);
+		}
+		int open = s.IndexOf('(');
+		if (open > 0 && s.EndsWith(")"))
+		{
+			return Construct(s.Substring(0, open), Split(s.Substring(open + 1, s.Length - open - 2), ','));
+		}
+		if (t.IsEnum)
+		{
+			return Enum.Parse(t, s);
+		}
+		if (t == typeof(string))
+		{
+			return s;
+		}
+		if (t == typeof(bool))
+		{
+			return bool.Parse(s);
+		}
+		if (t.IsPrimitive)
+		{
+			return Convert.ChangeType(double.Parse(s, CultureInfo.InvariantCulture), t, CultureInfo.InvariantCulture);
+		}
+		if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))
+		{
+			var go = Find(s).FirstOrDefault(g => g.activeInHierarchy);
+			if (go == null)
+			{
+				throw new ArgumentException("no active object " + s);
+			}
+			return t == typeof(GameObject) ? go : (object)go.GetComponent(t);
+		}
+		if (t == typeof(object))
+		{
+			if (s == "true" || s == "false")
+			{
+				return s == "true";
+			}
+			if (int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i))
+			{
+				return i;
+			}
+			if (float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out float f))
+			{
+				return f;
+			}
+			var windows = Type("UIWindows");
+			if (windows != null)
+			{
+				return Enum.Parse(windows, s);
+			}
+		}
+		throw new ArgumentException("cannot read " + s + " as " + t.Name);
+	}
+
+	static object Construct(string typeName, List<string> args)
+	{
+		if (typeName == "Vector3" || typeName == "Vector2")
+		{
+			var n = args.Select(Number).ToList();
+			return typeName == "Vector2" ? (object)new Vector2(n[0], n[1]) : new Vector3(n[0], n[1], n.Count > 2 ? n[2] : 0f);
+		}
+		var type = Type(typeName);
+		if (type == null)
+		{
+			throw new ArgumentException("no type " + typeName);
+		}
+		foreach (var ctor in type.GetConstructors())
+		{
+			var ps = ctor.GetParameters();
+			if (ps.Length >= args.Count && ps.Count(p => !p.HasDefaultValue) <= args.Count)
+			{
+				return ctor.Invoke(Arguments(args, ps));
+			}
+		}
+		throw new ArgumentException("no constructor " + typeName + " taking " + args.Count + " arguments");
+	}
+
+	/// <summary>Splits at the separator outside parentheses and quotes; empty parts are dropped.</summary>
+	static List<string> Split(string s, char separator)
+	{
+		var parts = new List<string>();
+		var current = new StringBuilder();
+		int depth = 0;
+		bool quoted = false;
+		foreach (char c in s)
+		{
+			if (c == '"')
+			{
+				quoted = !quoted;
+			}
+			else if (!quoted && c == '(')
+			{
+				depth++;
+			}
+			else if (!quoted && c == ')')
+			{
+				depth--;
+			}
+			if (!quoted && depth == 0 && (c == separator || (separator == ' ' && char.IsWhiteSpace(c))))
+			{
+				if (current.ToString().Trim().Length > 0)
+				{
+					parts.Add(current.ToString().Trim());
+				}
+				current.Clear();
+				continue;
+			}
+			current.Append(c);
+		}
+		if (current.ToString().Trim().Length > 0)
+		{
+			parts.Add(current.ToString().Trim());
+		}
+		return parts;
+	}
+
+	/// <summary>The scene's objects whose path ends with path (whole "/"-separated segments).</summary>
+	static List<GameObject> Find(string path)
+	{
+		path = path.Trim('/');
+		return Engine.SceneObjects().Where(go =>
+		{
+			string full = Engine.PathOf(go);
+			return full == path || full.EndsWith("/" + path);
+		}).ToList();
+	}
+
+	/// <summary>Delivers a touch to the first active object matching path, or says why it is ignored.</summary>
+	static void Deliver(string what, string path, Func<GameObject, string> send)
+	{
+		var found = Find(path);
+		if (found.Count == 0)
+		{
+			Say(what + " " + path + ": no such object");
+			return;
+		}
+		var go = found.FirstOrDefault(g => g.activeInHierarchy) ?? found[0];
+		string why = send(go);
+		if (why != null)
+		{
+			Say(what + " " + Engine.PathOf(go) + " ignored: " + why);
+		}
+	}
+
+	/// <summary>Lists the active objects under path (or everything) that carry a label, a sprite, a button or a listener.</summary>
+	static void Show(string path)
+	{
+		var tops = path == null ? Engine.Roots : Find(path);
+		if (tops.Count == 0)
+		{
+			Say("show " + path + ": no such object");
+			return;
+		}
+		var seen = new HashSet<GameObject>();
+		foreach (var top in tops)
+		{
+			if (!top.activeInHierarchy)
+			{
+				Say(Engine.PathOf(top) + " is inactive");
+				continue;
+			}
+			ShowTree(top, seen);
+		}
+	}
+
+	static void ShowTree(GameObject go, HashSet<GameObject> seen)
+	{
+		if (!go.activeInHierarchy || !seen.Add(go))
+		{
+			return;
+		}
+		var label = go.GetComponent<UILabel>();
+		var sprite = go.GetComponent<UISprite>();
+		var button = go.GetComponent<UIButton>();
+		if (label != null || sprite != null || button != null || go.GetComponent<UIEventListener>() != null)
+		{
+			var line = new StringBuilder(Engine.PathOf(go));
+			if (label != null)
+			{
+				line.Append(" \"").Append((label.text ?? "").Replace("\n", "\\n")).Append('"');
+			}
+			if (sprite != null && !string.IsNullOrEmpty(sprite.spriteName))
+			{
+				line.Append(" sprite=").Append(sprite.spriteName);
+			}
+			if (button != null && !button.isEnabled)
+			{
+				line.Append(" [disabled]");
+			}
+			Engine.Print(line.ToString());
+		}
+		for (int i = 0; i < go.transform.childCount; ++i)
+		{
+			ShowTree(go.transform.GetChild(i).gameObject, seen);
+		}
+	}
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class AnimationCtrl
+{
+	public static float bothHandReloadTime;
+	public static float longGunReloadTime;
+	public static float rShootTime;
+	public static float rightHandReloadTime;
+	public AnimationType GetCurrentAnimationTypeLayer1() { throw new System.NotImplementedException(); }
+	public void InitAnmation(Player player, GameObject model, ModelBonesType bones, AnimalType animal) { throw new System.NotImplementedException(); }
+	public bool IsAnimationFinish(AnimationType type, float time) { throw new System.NotImplementedException(); }
+	public void PlayAnimation(float speed, AnimationType type, bool b) { throw new System.NotImplementedException(); }
+	public void PlayAnimation(float speed, AnimationType type, float f, bool b) { throw new System.NotImplementedException(); }
+	public void PlayAnimation(float speed, float crossTime, AnimationType type, bool b) { throw new System.NotImplementedException(); }
+	public void PlayAnimation(float speed, float crossTime, AnimationType type, float f, bool b) { throw new System.NotImplementedException(); }
+	public void StopAnimationLayer1() { throw new System.NotImplementedException(); }
+}

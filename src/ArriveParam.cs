@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class ArriveParam
+{
+	public Deceleration deceleration;
+	public Vector3 destination;
+	public SpeedType speedType;
+}

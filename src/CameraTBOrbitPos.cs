@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public enum CameraTBOrbitPos
+{
+	RunWithHorse,
+	RunWithHorse2Off,
+	RunWithoutHorse,
+	RunWithoutHorse2On,
+}

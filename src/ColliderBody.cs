@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class ColliderBody : MonoBehaviour
+{
+	public ColliderBodyParts part;
+	public Player player;
+}

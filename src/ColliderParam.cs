@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class ColliderParam
+{
+	public ColliderType collideType;
+	public object extraCollider;
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public enum GameScenes
+{
+	Bar,
+	Canyon,
+	Cell,
+	Cemetery,
+	Forest,
+	Mine,
+	NoviceVillage,
+}

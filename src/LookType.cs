@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public enum LookType
+{
+	gun_look,
+	head_and_gun_look,
+}

@@ -1,0 +1,8 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class ParticleIgnoreTimeScale : MonoBehaviour
+{
+	public void Play(float time) { throw new System.NotImplementedException(); }
+}

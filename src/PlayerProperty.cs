@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class PlayerProperty
+{
+	public int m_dCurrentBlood;
+	public int m_dMaxBlood;
+	public ModelBonesType modelType;
+}

@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class QuickDrawPosCtrl
+{
+	public Transform PlayerStartPos;
+	public static QuickDrawPosCtrl GetInstance() { throw new System.NotImplementedException(); }
+}

@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class ShootPracticePosCtrl
+{
+	public static ShootPracticePosCtrl GetInstance() { throw new System.NotImplementedException(); }
+	public Transform GetSpTransform() { throw new System.NotImplementedException(); }
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public enum ShopModelType
+{
+	Null,
+	Box,
+	Horse,
+	Player,
+	Supply,
+	Weapon,
+}

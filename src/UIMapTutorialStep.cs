@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public enum UIMapTutorialStep
+{
+	Step_ClickBack,
+	Step_ClickUseBlood,
+	Step_Recoiver,
+}

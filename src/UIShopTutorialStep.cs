@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public enum UIShopTutorialStep
+{
+	Step_Recover,
+	Step_ScrollWeapon,
+	Step_WaitingClickBack,
+	Step_WaitingClickWeapon,
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public enum UIWindows
+{
+	MainMenu,
+	MissionRelateUI,
+	MissionRelateUI_MissionFailed,
+	Pause,
+	PlayingUI,
+	Shop,
+	TwentyOneUI,
+	UIDieRecover,
+	UIMap,
+	UISetting,
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public enum WeaponType
+{
+	Gun_Long,
+	Gun_Short,
+	Knife,
+}
