@@ -31,7 +31,33 @@ public class GameHost
 	/// <summary>The scene facts the game's code cannot tell: how many items a list holds, what an item prefab carries.</summary>
 	void RegisterFacts()
 	{
-		// PrefabBuilder.SetListCount(Type("UI_Shop_EquipmentList"), "equipmentList", 8);
+		RegisterStoreFacts();
+		RegisterShopFacts();
+		RegisterMapFacts();
+		RegisterWorldFacts();
+	}
+
+	// The store, special offer and seven-day bonus windows.
+	void RegisterStoreFacts()
+	{
+	}
+
+
+	// The shop and its panels.
+	void RegisterShopFacts()
+	{
+	}
+
+
+	// The map and backpack.
+	void RegisterMapFacts()
+	{
+	}
+
+
+	// The game world: the HUD, the player and the missions.
+	void RegisterWorldFacts()
+	{
 	}
 
 	static void Spawn(string typeName, string name)
