@@ -350,4 +350,33 @@ public static class GameDataSave
 		set { SetInt("CheetahSkin", value); }
 	}
 	#endregion
+
+	/// <summary>
+	/// The saved property that counts a goods type in the player's pack: gun parts and skins keep
+	/// their own names.
+	/// </summary>
+	private static System.Reflection.PropertyInfo GoodsProperty(DropGoodsType type)
+	{
+		string name = type.ToString();
+		switch (type)
+		{
+		case DropGoodsType.WHISKY: name = "CollectableBottle"; break;
+		case DropGoodsType.BloodVial: name = "MinBloodCurNum"; break;
+		case DropGoodsType.BigBloodVial: name = "MaxBloodCurNum"; break;
+		case DropGoodsType.PistolAmmo: name = "PistolBullet"; break;
+		case DropGoodsType.ShotgunAmmo: name = "ShotgunBullet"; break;
+		case DropGoodsType.RifleAmmo: name = "RilfeBullet"; break;
+		}
+		return typeof(GameDataSave).GetProperty(name);
+	}
+
+	public static int GetGoodsNum(DropGoodsType type)
+	{
+		return (int)GoodsProperty(type).GetValue(null, null);
+	}
+
+	public static void SetGoodsNum(DropGoodsType type, int num)
+	{
+		GoodsProperty(type).SetValue(null, num, null);
+	}
 }

@@ -5,7 +5,13 @@ using UnityEngine;
 public class MissionCtrl : MonoBehaviour
 {
 	public MissionSpecialData m_dMissionSpecialData;
-	public static void AddPlayerGoods(DropGoodsType type, int num) { throw new System.NotImplementedException(); }
+	/// <summary>
+	/// Puts goods (a reward or a drop) into the player's pack.
+	/// </summary>
+	public static void AddPlayerGoods(DropGoodsType type, int num)
+	{
+		GameDataSave.SetGoodsNum(type, GameDataSave.GetGoodsNum(type) + num);
+	}
 	public bool CheckSpecialFinished(MissionSpecialType type, int para, bool b) { throw new System.NotImplementedException(); }
 	public static MissionCtrl GetInstance() { throw new System.NotImplementedException(); }
 	public void InitNextMission() { throw new System.NotImplementedException(); }
