@@ -40,6 +40,27 @@ public class GameHost
 	// The store, special offer and seven-day bonus windows.
 	void RegisterStoreFacts()
 	{
+		PrefabBuilder.SetListCount(Type("UI_Store"), "storeItems", 6);
+		PrefabBuilder.SetListCount(Type("UI_SevenDaily"), "itemsList", 7);
+		// The offers lie in a grid that centres on one of them, inside a scroll view carrying its panel.
+		var offer = Type("UI_SpecialOffer");
+		PrefabBuilder.SetPrefab(offer, "specialOfferItemPrefab", PrefabBuilder.Build(Type("UI_SpecialOffer_Item"), "UI_SpecialOffer_Item"));
+		var scrollView = PrefabBuilder.Build(typeof(UIScrollView), "uiScrollView");
+		PrefabBuilder.AddBuilt(scrollView, typeof(UIPanel));
+		var grid = PrefabBuilder.Build(typeof(UIGrid), "uiGrid");
+		PrefabBuilder.AddBuilt(grid, typeof(UICenterOnChild));
+		grid.transform.parent = scrollView.transform;
+		PrefabBuilder.SetPrefab(offer, "uiScrollView", scrollView);
+		PrefabBuilder.SetPrefab(offer, "scrollViewPanel", scrollView);
+		PrefabBuilder.SetPrefab(offer, "uiGrid", grid);
+		PrefabBuilder.SetPrefab(offer, "uiCenterOnChild", grid);
+		var offerWindow = PrefabBuilder.Build(offer, "UI_SpecialOffer");
+		scrollView.transform.parent = offerWindow.transform;
+		Resources.Register("UIPrefab/UI_SpecialOffer", offerWindow);
+		// The seven-day window carries its own panel, which the day-one tutorial refreshes.
+		var sevenDaily = PrefabBuilder.Build(Type("UI_SevenDaily"), "UI_SevenDaily");
+		PrefabBuilder.AddBuilt(sevenDaily, typeof(UIPanel));
+		Resources.Register("UIPrefab/UI_SevenDaily", sevenDaily);
 	}
 
 

@@ -211,6 +211,7 @@ public class UI_SevenDaily : MonoInstance<UI_SevenDaily>, UIBase
 	{
 		SetReward(index);
 		uiTrade.Hide();
+		UI_Manage.GetInstance().uiMainMenuCreator.UpdateSevenBonusPoint();
 	}
 	
 	/// <summary>

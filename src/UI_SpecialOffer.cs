@@ -217,6 +217,7 @@ public class UI_SpecialOffer : MonoInstance<UI_SpecialOffer>, UIBase
 			if (remainTime <= 0)
 			{
 				labelTimeLeft.text = "00:00:00";
+				curID = ID;
 				return ;
 			}
 
@@ -254,7 +255,6 @@ public class UI_SpecialOffer : MonoInstance<UI_SpecialOffer>, UIBase
 
 			labelTimeLeft.text = str;
 		}
-		// Not reached when the countdown has hit zero, so curID then keeps the previous offer.
 		curID = ID;
 	}
 

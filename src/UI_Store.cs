@@ -27,7 +27,7 @@ public class UI_Store : MonoInstance<UI_Store>, UIBase
 
     public UILabel labelName;
 
-    private PriceType currentPriceType;
+    private PriceType? currentPriceType;
 	//在累计奖励，转盘，商店 - > 来自哪个窗口
 	private UIWindows whichCallStore;
 	void Start()
