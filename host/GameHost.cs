@@ -52,6 +52,11 @@ public class GameHost
 	// The map and backpack.
 	void RegisterMapFacts()
 	{
+		// Five backpack rows (the gun-part and skin tabs fill five); the map window is a panel of its own.
+		PrefabBuilder.SetListCount(Type("UI_Map_BackPackCtrl"), "uiMapList", 5);
+		var map = PrefabBuilder.Build(Type("UI_Map"), "UI_Map");
+		map.AddComponent<UIPanel>();
+		Resources.Register("UIPrefab/UI_Map", map);
 	}
 
 

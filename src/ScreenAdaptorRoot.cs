@@ -1,8 +1,12 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// Root of UI laid out for one screen shape; Adjust fits it to the screen before a tutorial points at
+/// its buttons. The console's screen has the shape the UI was laid out for, so nothing moves.
+/// </summary>
 public class ScreenAdaptorRoot : MonoBehaviour
 {
-	public void Adjust() { throw new System.NotImplementedException(); }
+	public void Adjust()
+	{
+	}
 }

@@ -1,8 +1,15 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// The backpack's sell popup.
+/// </summary>
 public class UI_Map_PackSell : MonoBehaviour
 {
-	public void Hide(bool enforce) { throw new System.NotImplementedException(); }
+	/// <summary>
+	/// Closes the popup; it has no closing animation, so enforce or not it goes at once.
+	/// </summary>
+	public void Hide(bool enforce)
+	{
+		gameObject.SetActiveRecursively(false);
+	}
 }
