@@ -46,6 +46,10 @@ public class GameHost
 	// The shop and its panels.
 	void RegisterShopFacts()
 	{
+		// The level marks of the upgrade window: one up arrow per stat.
+		PrefabBuilder.SetListCount(Type("UI_Shop_Upgrade"), "spriteUps", 5);
+		// The VIP window (its code is not here) holds the daily reward popup UI_Shop_VipGet.
+		Spawn("UI_VipWindow", "UI_VipWindow");
 	}
 
 

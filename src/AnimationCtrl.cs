@@ -4,10 +4,11 @@ using UnityEngine;
 
 public class AnimationCtrl
 {
-	public static float bothHandReloadTime;
-	public static float longGunReloadTime;
+	// Lengths in seconds of the reload animations of two pistols, one pistol and a long gun.
+	public static float bothHandReloadTime = 2f;
+	public static float longGunReloadTime = 2.5f;
 	public static float rShootTime;
-	public static float rightHandReloadTime;
+	public static float rightHandReloadTime = 1.5f;
 	public AnimationType GetCurrentAnimationTypeLayer1() { throw new System.NotImplementedException(); }
 	public void InitAnmation(Player player, GameObject model, ModelBonesType bones, AnimalType animal) { throw new System.NotImplementedException(); }
 	public bool IsAnimationFinish(AnimationType type, float time) { throw new System.NotImplementedException(); }

@@ -187,6 +187,12 @@ public static class GameDataSave
 		get { return GetInt("VipRewardDay", 0); }
 		set { SetInt("VipRewardDay", value); }
 	}
+
+	// The VIP level, 0 without VIP. Buying VIP is not part of this code base: nothing raises it.
+	public static int VipLevel
+	{
+		get { return GetInt("VipLevel", 0); }
+	}
 	#endregion
 
 	#region missions

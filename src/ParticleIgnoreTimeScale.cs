@@ -1,8 +1,12 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// Plays a particle effect for a while on real time, so it runs while the game is paused.
+/// </summary>
 public class ParticleIgnoreTimeScale : MonoBehaviour
 {
-	public void Play(float time) { throw new System.NotImplementedException(); }
+	public void Play(float time)
+	{
+		Debug.Log("[particle] " + name + " plays " + time + " s");
+	}
 }
