@@ -50,6 +50,38 @@ public class GameHost
 		PrefabBuilder.SetListCount(Type("UI_Shop_Upgrade"), "spriteUps", 5);
 		// The VIP window (its code is not here) holds the daily reward popup UI_Shop_VipGet.
 		Spawn("UI_VipWindow", "UI_VipWindow");
+		// A row of the shop's list is a widget; its equipped mark is a sprite; its price, defence and bullet count sit in their holders.
+		var item = PrefabBuilder.Build(Type("UI_Shop_EquipmentItem"), "ShopItem");
+		item.AddComponent<UIWidget>();
+		item.transform.Find("objectEquiped").gameObject.AddComponent<UISprite>();
+		foreach (var path in new[] { "objectMoney/spriteGem", "objectMoney/spriteGold", "objectMoney/labelMoney", "objectMoney/labelFree", "objectDefence/labelDefence", "objectBulletNum/lBulletNum" })
+		{
+			item.transform.Find(path.Split('/')[1]).parent = item.transform.Find(path.Split('/')[0]);
+		}
+		PrefabBuilder.SetPrefab(Type("UI_Shop_EquipmentList"), "ShopItemPrefab", item);
+		// The window is a panel; its list scrolls a panel whose grid, centred on a child, holds the rows.
+		var shop = PrefabBuilder.Build(Type("UI_Shop"), "UI_Shop");
+		shop.AddComponent<UIPanel>();
+		var list = shop.transform.Find("uiEquipmentList").gameObject.GetComponent(Type("UI_Shop_EquipmentList"));
+		var view = list.transform.Find("uiScrollView");
+		var grid = list.transform.Find("uiGrid");
+		grid.parent = view;
+		// The weapon slot icons sit on the weapon tab's backdrop.
+		foreach (var slot in new[] { "WeaponKnife", "WeaponGunShort", "WeaponGunLong" })
+		{
+			list.transform.Find(slot).parent = list.transform.Find("WeaponModelBack");
+		}
+		Point(list, "scrollViewPanel", view.gameObject.AddComponent<UIPanel>());
+		Point(list, "uiCenterOnChild", grid.gameObject.AddComponent<UICenterOnChild>());
+		Resources.Register("UIPrefab/UI_Shop", shop);
+	}
+
+	// Points a built field at a component another object carries, dropping the child built for it.
+	static void Point(Component owner, string field, Component to)
+	{
+		var f = owner.GetType().GetField(field);
+		Object.DestroyImmediate(((Component)f.GetValue(owner)).gameObject);
+		f.SetValue(owner, to);
 	}
 
 
@@ -419,16 +451,25 @@ public class GameHost
 		}).ToList();
 	}
 
-	/// <summary>Delivers a touch to the first active object matching path, or says why it is ignored.</summary>
+	/// <summary>
+	/// Delivers a touch to the first active object matching path (path#n: the n-th, as the rows of a list share one name),
+	/// or says why it is ignored.
+	/// </summary>
 	static void Deliver(string what, string path, Func<GameObject, string> send)
 	{
+		int hash = path.LastIndexOf('#');
+		int nth = 1;
+		if (hash > 0 && int.TryParse(path.Substring(hash + 1), out nth))
+		{
+			path = path.Substring(0, hash);
+		}
 		var found = Find(path);
 		if (found.Count == 0)
 		{
 			Say(what + " " + path + ": no such object");
 			return;
 		}
-		var go = found.FirstOrDefault(g => g.activeInHierarchy) ?? found[0];
+		var go = found.Where(g => g.activeInHierarchy).Skip(nth - 1).FirstOrDefault() ?? found[0];
 		string why = send(go);
 		if (why != null)
 		{

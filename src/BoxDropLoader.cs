@@ -28,6 +28,8 @@ public class BoxDropOriData
 	public BoxDropType boxDropType4;
 	public int item4_id;
 	public int item4_num;
+	// The chance, in percent, that a bought chest of that box type gives this rarity.
+	public int rate;
 }
 
 public static class BoxDropLoader

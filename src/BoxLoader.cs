@@ -31,7 +31,7 @@ public class BoxRealtimeData
 	private static string[] tiers = { "VeryRare", "Rare", "Uncommon", "Common" };
 	private static System.Random random = new System.Random();
 
-	private static int Index(BoxType type, int tier)
+	public static int Index(BoxType type, int tier)
 	{
 		return PlayerPrefs.GetInt("Box_" + type + "_" + tiers[tier] + "Index", 0);
 	}
@@ -41,9 +41,20 @@ public class BoxRealtimeData
 		return PlayerPrefs.GetInt("Box_" + type + "_HasLaterReward", 0) == 1;
 	}
 
-	private static void SetLater(BoxType type, bool value)
+	public static void SetLater(BoxType type, bool value)
 	{
 		PlayerPrefs.SetInt("Box_" + type + "_HasLaterReward", value ? 1 : 0);
+	}
+
+	// What the chest waiting to be claimed gives: tier * 4 + candidate ("Box_<type>_LaterDrop").
+	public static int GetLaterDrop(BoxType type)
+	{
+		return PlayerPrefs.GetInt("Box_" + type + "_LaterDrop", 0);
+	}
+
+	public static void SetLaterDrop(BoxType type, int drop)
+	{
+		PlayerPrefs.SetInt("Box_" + type + "_LaterDrop", drop);
 	}
 
 	internal long GetRefreshTime(BoxType type)

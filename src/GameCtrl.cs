@@ -28,8 +28,22 @@ public class GameCtrl : MonoBehaviour
 	public EnemyFactory m_pEnemyFactory;
 	public Player myPlayer;
 	public void BuyedBullets() { throw new System.NotImplementedException(); }
-	public void ChangeClothes(ClothesType type, int id) { throw new System.NotImplementedException(); }
-	public void ChangeHorse(int id) { throw new System.NotImplementedException(); }
+	/// <summary>
+	/// Dresses the player's model in the piece the shop has just saved as worn. The models are not
+	/// part of this code base, so the change is only logged.
+	/// </summary>
+	public void ChangeClothes(ClothesType type, int id)
+	{
+		Debug.Log("[world] player wears " + type + " " + id);
+	}
+	/// <summary>
+	/// Puts the player's horse model to the horse the shop has just saved as ridden; only logged, as
+	/// for the clothes.
+	/// </summary>
+	public void ChangeHorse(int id)
+	{
+		Debug.Log("[world] player rides horse " + id);
+	}
 	public void ChangedWeapon(int id, bool isGun) { throw new System.NotImplementedException(); }
 	public void GenerateWeapon(int id, bool isGun) { throw new System.NotImplementedException(); }
 	public void GenereQdGun() { throw new System.NotImplementedException(); }

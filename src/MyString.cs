@@ -25,13 +25,14 @@ public static class MyString
 	public static string[] StoreGemCost = { "0.99", "1.99", "4.99", "9.99", "19.99", "49.99" };
 	public static int[] StoreGemGet = { 20, 45, 120, 260, 560, 1500 };
 
-	// Shop weapon sprites: the 6 guns then the 5 knives in weapon-list order; the chest panel
-	// looks knives up at 22 + knife id, so they are repeated there and 11 to 21 are unused.
+	// Shop weapon sprites: the 12 guns then the 5 knives in weapon-list order; the chest panel
+	// looks knives up at 22 + knife id, so they are repeated there and 17 to 21 are unused.
 	public static string[] UIShopWeaponName =
 	{
 		"Weapon_Peacemaker", "Weapon_TwinColts", "Weapon_CoachShotgun", "Weapon_Winchester", "Weapon_Schofield", "Weapon_SharpsRifle",
+		"Weapon_NavyRevolver", "Weapon_LightningColts", "Weapon_SawedOff", "Weapon_SpencerCarbine", "Weapon_Buntline", "Weapon_Scattergun",
 		"Weapon_Bowie", "Weapon_HuntingKnife", "Weapon_Tomahawk", "Weapon_Machete", "Weapon_Bayonet",
-		"", "", "", "", "", "", "", "", "", "", "",
+		"", "", "", "", "",
 		"Weapon_Bowie", "Weapon_HuntingKnife", "Weapon_Tomahawk", "Weapon_Machete", "Weapon_Bayonet",
 	};
 
@@ -39,6 +40,7 @@ public static class MyString
 	public static string[] UIPlayingWeaponName =
 	{
 		"Icon_Peacemaker", "Icon_TwinColts", "Icon_CoachShotgun", "Icon_Winchester", "Icon_Schofield", "Icon_SharpsRifle",
+		"Icon_NavyRevolver", "Icon_LightningColts", "Icon_SawedOff", "Icon_SpencerCarbine", "Icon_Buntline", "Icon_Scattergun",
 		"Icon_Bowie", "Icon_HuntingKnife", "Icon_Tomahawk", "Icon_Machete", "Icon_Bayonet",
 	};
 

@@ -1,14 +1,14 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// The shop's tabs.
+/// </summary>
 public enum ShopWindow
 {
 	Null,
-	Box,
 	Clothes,
-	Guns,
+	Weapon,
 	Horse,
 	Supplies,
-	Weapon,
+	Box,
 }

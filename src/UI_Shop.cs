@@ -80,7 +80,7 @@ public class UI_Shop : MonoInstance<UI_Shop>, UIBase
 		whichCallMe = Pshop.whichCall;
 		extraParam = Pshop.extraParam;
 		
-		if (whichCallMe == UIWindows.UIMap && Pshop.window == ShopWindow.Guns && GameDataSave.HasPlayedTutorial)
+		if (whichCallMe == UIWindows.UIMap && Pshop.window == ShopWindow.Weapon && GameDataSave.HasPlayedTutorial)
             ShouldShowUprageWeapon=true;
 		else
             ShouldShowUprageWeapon=false;

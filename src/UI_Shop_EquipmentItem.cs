@@ -80,6 +80,7 @@ public class UI_Shop_EquipmentItem : MonoBehaviour {
         UIEventListener.Get(buttonBuy.gameObject).onClick = ButtonOnClicked;
         UIEventListener.Get(buttonEquip.gameObject).onClick = ButtonOnClicked;
         UIEventListener.Get(buttonOpen.gameObject).onClick = ButtonOnClicked;
+        UIEventListener.Get(buttonBackground.gameObject).onClick = ButtonOnClicked;
     }
 
     public void EnableButtons()
@@ -100,8 +101,7 @@ public class UI_Shop_EquipmentItem : MonoBehaviour {
 
     /// <summary>
     /// Sends each click to the matching handler in the parent list, so Show must have set
-    /// uiEquipmentList before any click. The background button has no listener added in Start, so
-    /// it only reaches this branch if something else wires it up.
+    /// uiEquipmentList before any click.
     /// </summary>
     public void ButtonOnClicked(GameObject button)
     {

@@ -1,10 +1,25 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// The horse tab's panel: the name of the horse chosen or ridden.
+/// </summary>
 public class UI_Shop_HorseInfo : MonoBehaviour
 {
-	public void Hide() { throw new System.NotImplementedException(); }
-	public void Show(int horseID) { throw new System.NotImplementedException(); }
-	public void UpdateState(int horseID) { throw new System.NotImplementedException(); }
+	public UILabel lName;
+
+	public void Show(int horseID)
+	{
+		gameObject.SetActiveRecursively(true);
+		UpdateState(horseID);
+	}
+
+	public void UpdateState(int horseID)
+	{
+		lName.text = HorseLoader.GetHorseOriDataID(horseID).name;
+	}
+
+	public void Hide()
+	{
+		gameObject.SetActiveRecursively(false);
+	}
 }
