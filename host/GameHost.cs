@@ -74,6 +74,12 @@ public class GameHost
 		Point(list, "scrollViewPanel", view.gameObject.AddComponent<UIPanel>());
 		Point(list, "uiCenterOnChild", grid.gameObject.AddComponent<UICenterOnChild>());
 		Resources.Register("UIPrefab/UI_Shop", shop);
+		// The upgrade window's part cost sits in the holder it hides at the top level.
+		var upgrade = ((GameObject)Resources.Load("UIPrefab/UI_Shop")).transform.Find("uiUpgrade");
+		foreach (var part in new[] { "spriteNeedPart", "lNeedPartName", "labelNeedNum", "labelHaveNum" })
+		{
+			upgrade.Find(part).parent = upgrade.Find("CostPart");
+		}
 	}
 
 	// Points a built field at a component another object carries, dropping the child built for it.
