@@ -75,7 +75,7 @@ public class GameHost
 		Point(list, "uiCenterOnChild", grid.gameObject.AddComponent<UICenterOnChild>());
 		Resources.Register("UIPrefab/UI_Shop", shop);
 		// The upgrade window's part cost sits in the holder it hides at the top level.
-		var upgrade = ((GameObject)Resources.Load("UIPrefab/UI_Shop")).transform.Find("uiUpgrade");
+		var upgrade = shop.transform.Find("uiUpgrade");
 		foreach (var part in new[] { "spriteNeedPart", "lNeedPartName", "labelNeedNum", "labelHaveNum" })
 		{
 			upgrade.Find(part).parent = upgrade.Find("CostPart");
