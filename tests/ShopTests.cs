@@ -100,6 +100,8 @@ public class ShopTests : GameFixture
 		Assert.Equal(700, GameDataSave.Gold);
 		Assert.Contains("UMM_VipWindow_Show", log);
 		Assert.Equal("GOLDS", Find<UILabel>("UI_Store/labelName").text);
+		Run("msg UMM_Store_Hide", "tap uiBackMoneyBlood/buttonBack", "call UI_Shop UnityAdsPlayedSuccessed");
+		Assert.Equal(900, GameDataSave.Gold);
 	}
 
 	[Fact]
