@@ -1,13 +1,8 @@
 using UnityEngine;
 
-// One row of Data/MissionBranch, ids from 1.
-public class MissionBranchOriData
+// One row of Data/MissionBranch, ids from 1, with the columns of a main mission.
+public class MissionBranchOriData : MissionMainOriData
 {
-	public string title;
-	public MissionSpecialType specialMission01;
-	public int special_01_para;
-	public MissionSpecialType specialMission02;
-	public int special_02_para;
 }
 
 // Saved as "MissionBranch_<id>_special1" and "_special2": the bonus objective was met once.

@@ -23,7 +23,8 @@ public enum MissionSpecialType
 	NotUseBlood,
 }
 
-// One row of Data/MissionMain, ids from 1.
+// One row of Data/MissionMain, ids from 1. enemies holds where each enemy stands, "x,y,z" joined
+// by ';'; the first is the one to kill when killAll is off. time is the limit the HUD counts down.
 public class MissionMainOriData
 {
 	public string title;
@@ -31,6 +32,10 @@ public class MissionMainOriData
 	public int special_01_para;
 	public MissionSpecialType specialMission02;
 	public int special_02_para;
+	public bool killAll;
+	public float time;
+	public string enemies;
+	public int reward_gold;
 }
 
 // Saved as "MissionMain_<id>_special1" and "_special2": the bonus objective was met once.

@@ -1,16 +1,80 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// What the player did in the current run of a mission, as the bonus objectives count it. The
+/// player's hits and kills fill it; a new run starts a new one.
+/// </summary>
 public class MissionSpecialData
 {
-	public void AddHitNum(bool isHead) { throw new System.NotImplementedException(); }
-	public void AddHitSumNum() { throw new System.NotImplementedException(); }
-	public void AddKillEnemyNum(bool onHorse) { throw new System.NotImplementedException(); }
-	public void AddKnifeKillNum() { throw new System.NotImplementedException(); }
-	public void SetCurHitGunType(BulletType type) { throw new System.NotImplementedException(); }
-	public void SetHasUsedKnife() { throw new System.NotImplementedException(); }
-	public void SetKillEnemyOneShoot(bool b) { throw new System.NotImplementedException(); }
-	public void SetPlayerBeHit(bool b) { throw new System.NotImplementedException(); }
-	public void SetUsedBlood(bool b) { throw new System.NotImplementedException(); }
+	public bool playerBeHit = false;
+	public int hitNum = 0;
+	public int headshotNum = 0;
+	public int hitSumNum = 0;
+	public bool killEnemyOneShoot = false;
+	public int killEnemyNum = 0;
+	public int killOnHorseNum = 0;
+	public int knifeKillNum = 0;
+	// One bit per BulletType shot with.
+	public int usedGunTypes = 0;
+	public bool hasUsedKnife = false;
+	public bool usedBlood = false;
+	
+	public void SetPlayerBeHit(bool b)
+	{
+		playerBeHit = b;
+	}
+	
+	/// <summary>
+	/// A shot that hit a mission enemy.
+	/// </summary>
+	public void AddHitNum(bool isHead)
+	{
+		hitNum++;
+		if (isHead)
+		{
+			headshotNum++;
+		}
+	}
+	
+	/// <summary>
+	/// Every shot, hit or miss.
+	/// </summary>
+	public void AddHitSumNum()
+	{
+		hitSumNum++;
+	}
+	
+	public void SetKillEnemyOneShoot(bool b)
+	{
+		killEnemyOneShoot = b;
+	}
+	
+	public void AddKillEnemyNum(bool onHorse)
+	{
+		killEnemyNum++;
+		if (onHorse)
+		{
+			killOnHorseNum++;
+		}
+	}
+	
+	public void AddKnifeKillNum()
+	{
+		knifeKillNum++;
+	}
+	
+	public void SetCurHitGunType(BulletType type)
+	{
+		usedGunTypes |= 1 << (int)type;
+	}
+	
+	public void SetHasUsedKnife()
+	{
+		hasUsedKnife = true;
+	}
+	
+	public void SetUsedBlood(bool b)
+	{
+		usedBlood = b;
+	}
 }

@@ -128,6 +128,8 @@ public class UI_MissionFailed : MonoInstance<UI_MissionFailed>, UIBase
 				objectFreeContinue.SetActiveRecursively(false);
 				objectCost.SetActiveRecursively(true);
 				price = 5;
+				labelCost.text = price.ToString();
+				spriteCost.spriteName = priceType == PriceType.Gem ? MyString.CommonGemName : MyString.CommonGoldName;
 			}
 			break;
 		}

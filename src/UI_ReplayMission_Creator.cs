@@ -1,8 +1,15 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// Creator of the replay-mission list, a window not in this code base.
+/// </summary>
 public class UI_ReplayMission_Creator : MonoBehaviour
 {
-	public void UpdateState() { throw new System.NotImplementedException(); }
+	/// <summary>
+	/// Refreshes the list after a mission was given up from it; there is no list here to refresh.
+	/// </summary>
+	public void UpdateState()
+	{
+		Debug.Log("[ui] replay mission list: no such window here");
+	}
 }
