@@ -58,6 +58,23 @@ public class GameHost
 	// The game world: the HUD, the player and the missions.
 	void RegisterWorldFacts()
 	{
+		// The HUD (issue 7): which HUD objects sit under which, and the enemies' health bars in the world.
+		PrefabBuilder.SetParent(Type("UI_PlayingUI"), "buttonShoot", "ObjectShootAndReload");
+		PrefabBuilder.SetParent(Type("UI_PlayingUI"), "spriteShoot", "buttonShoot");
+		PrefabBuilder.SetParent(Type("UI_PlayingUI"), "buttonBulletsReload", "ObjectShootAndReload");
+		PrefabBuilder.SetParent(Type("UI_PlayingUI"), "buttonHorseSprint", "objectHorseSprint");
+		PrefabBuilder.SetParent(Type("UI_PlayingUI"), "horseSprint", "objectHorseSprint");
+		PrefabBuilder.SetParent(Type("UI_PlayingUI"), "buttonFollow", "uiFollow");
+		foreach (var f in new[] { "buttonBuyBlood", "labelBuyCost", "spriteMoneyType", "spriteBlood" })
+		{
+			PrefabBuilder.SetParent(Type("UI_PlayingUI_BloodAdd"), f, "objectBuyBullets");
+		}
+		foreach (var f in new[] { "buttonBulletsBuy", "labelBuyCost", "spriteMoneyType", "spriteBuyBullet", "buyBulletWords" })
+		{
+			PrefabBuilder.SetParent(Type("UI_PlayingUI_BulletCtrl"), f, "objectBuyBullets");
+		}
+		PrefabBuilder.SetPrefab(Type("UI_PlayingUI_BloodFactory"), "BloodPrefab", PrefabBuilder.Build(Type("UI_PlayingUI_BloodFollow"), "BloodFollow"));
+		Spawn("UI_PlayingUI_BloodFactory", "EnemyBloods");
 	}
 
 	static void Spawn(string typeName, string name)

@@ -22,16 +22,45 @@ public class GameCtrl : MonoBehaviour
 	private static GameCtrl instance;
 	private static System.Collections.Generic.Stack<float> timeScales = new System.Collections.Generic.Stack<float>();
 	public CameraCtrl cameraCtrl;
-	public GameCtrlEntity gameCtrlEntity;
+	public GameCtrlEntity gameCtrlEntity = new GameCtrlEntity();
 	public MissionEntity m_MissionEntity;
 	public MyCtrlPlayer m_pCtrlPlayer;
 	public EnemyFactory m_pEnemyFactory;
 	public Player myPlayer;
-	public void BuyedBullets() { throw new System.NotImplementedException(); }
+	/// <summary>
+	/// After bullets are bought: the ammo count and, for a gun in hand, the buy offer are brought up to date.
+	/// </summary>
+	public void BuyedBullets()
+	{
+		myPlayer.UpdateBullets();
+		MyPlayerRealtimeData data = MyPlayerLoader.GetMyPlayerRealtimeData();
+		if (data.isUsingGun)
+		{
+			UI_Manage.GetInstance().uiPlayingUICreator.CheckBuyBulletHints(data.gun_kind_ID);
+		}
+	}
 	public void ChangeClothes(ClothesType type, int id) { throw new System.NotImplementedException(); }
 	public void ChangeHorse(int id) { throw new System.NotImplementedException(); }
-	public void ChangedWeapon(int id, bool isGun) { throw new System.NotImplementedException(); }
-	public void GenerateWeapon(int id, bool isGun) { throw new System.NotImplementedException(); }
+	/// <summary>
+	/// The player takes the gun of that kind, or the knife, in hand.
+	/// </summary>
+	public void ChangedWeapon(int id, bool isGun)
+	{
+		MyPlayerRealtimeData data = MyPlayerLoader.GetMyPlayerRealtimeData();
+		data.isUsingGun = isGun;
+		if (isGun)
+		{
+			data.gun_kind_ID = id;
+		}
+		myPlayer.UpdateBullets();
+	}
+	/// <summary>
+	/// A weapon equipped in the shop is the one in hand.
+	/// </summary>
+	public void GenerateWeapon(int id, bool isGun)
+	{
+		ChangedWeapon(id, isGun);
+	}
 	public void GenereQdGun() { throw new System.NotImplementedException(); }
 	public void GenereSpGun() { throw new System.NotImplementedException(); }
 	public List<PlayerBase> GetEnermyActiveList() { throw new System.NotImplementedException(); }
@@ -44,10 +73,22 @@ public class GameCtrl : MonoBehaviour
 	{
 		instance = this;
 	}
-	public bool GetIsHoldingGun() { throw new System.NotImplementedException(); }
+
+	void Start()
+	{
+		UI_Manage.GetInstance().uiPlayingUICreator.Show(null);
+	}
+
+	public bool GetIsHoldingGun()
+	{
+		return MyPlayerLoader.GetMyPlayerRealtimeData().isUsingGun;
+	}
 	public bool GetIsOnHorse() { throw new System.NotImplementedException(); }
 	public void MyHorseDie() { throw new System.NotImplementedException(); }
-	public void Quit(GameScenes scene, SceneState state) { throw new System.NotImplementedException(); }
+	public void Quit(GameScenes scene, SceneState state)
+	{
+		GameSceneCtrl.LoadScene(scene, state);
+	}
 	/// <summary>
 	/// Gives back the time scale from before the matching SetTimeScale, so a window opened over
 	/// another paused one leaves the game paused when it closes.

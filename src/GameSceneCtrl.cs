@@ -1,8 +1,20 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// The scene the player is in. A level starts in the novice village; GameCtrl.Quit loads another.
+/// </summary>
 public static class GameSceneCtrl
 {
-	public static GameScenes GetCurrentScene() { throw new System.NotImplementedException(); }
+	private static GameScenes currentScene = GameScenes.NoviceVillage;
+
+	public static GameScenes GetCurrentScene()
+	{
+		return currentScene;
+	}
+
+	public static void LoadScene(GameScenes scene, SceneState state)
+	{
+		Debug.Log("[scene] load " + scene + " " + state);
+		currentScene = scene;
+	}
 }

@@ -1,7 +1,8 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// The player's input of this frame, set by the HUD's buttons and joystick and read by the player's states.
+/// </summary>
 public static class InputPool
 {
 	public static bool IsTouchRockBegin;
@@ -14,5 +15,13 @@ public static class InputPool
 	public static bool buttonShootClicked;
 	public static bool buttonShootPressing;
 	public static bool isTouchRockEnd;
-	public static void ClearHorseButtons() { throw new System.NotImplementedException(); }
+
+	/// <summary>
+	/// Forgets the horse and sprint presses once the player is on or off the horse.
+	/// </summary>
+	public static void ClearHorseButtons()
+	{
+		buttonOnHorse = false;
+		buttonHorseSprint = false;
+	}
 }

@@ -1,10 +1,21 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// Shows and hides the mini map of the common UI.
+/// </summary>
 public class MiniMapCtrl
 {
-	public static MiniMapCtrl Instance { get { throw new System.NotImplementedException(); } }
-	public void Hide() { throw new System.NotImplementedException(); }
-	public void Show(MiniMapState state) { throw new System.NotImplementedException(); }
+	private static MiniMapCtrl instance = new MiniMapCtrl();
+
+	public static MiniMapCtrl Instance { get { return instance; } }
+
+	public void Show(MiniMapState state)
+	{
+		UI_Manage.GetInstance().uiCommon.uiMiniMapCtrl.gameObject.SetActiveRecursively(true);
+	}
+
+	public void Hide()
+	{
+		UI_Manage.GetInstance().uiCommon.uiMiniMapCtrl.gameObject.SetActiveRecursively(false);
+	}
 }

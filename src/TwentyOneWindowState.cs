@@ -1,7 +1,11 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// The stage of a twenty-one hand.
+/// </summary>
 public enum TwentyOneWindowState
 {
+	Betting,
+	Shooting,
+	Finished,
 }

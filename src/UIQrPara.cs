@@ -1,8 +1,16 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// Show parameter: which quick-draw screen to open and which window asked for it.
+/// </summary>
 public class UIQrPara
 {
-	public UIQrPara(QuickDrawWindows window, UIWindows whichCall) { throw new System.NotImplementedException(); }
+	public QuickDrawWindows showWhich;
+	public UIWindows whichCallMe;
+
+	public UIQrPara(QuickDrawWindows _windows, UIWindows _whichCall)
+	{
+		showWhich = _windows;
+		whichCallMe = _whichCall;
+	}
 }

@@ -16,6 +16,16 @@ public class UI_Common : MonoBehaviour
 	public UI_Common_Tutorial uiTutorial;
 	public UI_Common_WordHints uiWordHints;
 
+	void Awake()
+	{
+		// Each part shows only once a window asks for it.
+		foreach (UICommonType type in Enum.GetValues(typeof(UICommonType))) {
+			Hide(type);
+		}
+		uiMiniMapCtrl.gameObject.SetActiveRecursively(false);
+		uiTutorial.RecoverWordsList();
+	}
+
 	public void Show(UICommonType type, Action<UICommonButtons> onClicked)
 	{
 		SetShow(type, true);
@@ -48,5 +58,7 @@ public class UI_Common : MonoBehaviour
 	public void EnableButtons()
 	{
 		uiBackMoneyBlood.EnableButtons();
+		uiJoystick.EnableJoystick();
+		uiMiniMapCtrl.EnableButtons();
 	}
 }

@@ -1,10 +1,39 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// The mini map in the corner, with the pack button that opens the map and backpack.
+/// </summary>
 public class UI_Common_MiniMapCtrl : MonoBehaviour
 {
-	public void DisableButtons() { throw new System.NotImplementedException(); }
-	public void EnableButtons() { throw new System.NotImplementedException(); }
-	public void SetMiniMapLisener(Action<UICommonButtons> cb) { throw new System.NotImplementedException(); }
+	public UIButton buttonPack;
+
+	private Action<UICommonButtons> onClicked;
+
+	void Start()
+	{
+		UIEventListener.Get(buttonPack.gameObject).onClick = ButtonOnClicked;
+	}
+
+	public void SetMiniMapLisener(Action<UICommonButtons> cb)
+	{
+		onClicked = cb;
+	}
+
+	public void EnableButtons()
+	{
+		buttonPack.isEnabled = true;
+	}
+
+	public void DisableButtons()
+	{
+		buttonPack.isEnabled = false;
+	}
+
+	private void ButtonOnClicked(GameObject button)
+	{
+		if (onClicked != null) {
+			onClicked(UICommonButtons.MiniMapPack);
+		}
+	}
 }

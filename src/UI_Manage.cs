@@ -105,6 +105,9 @@ public class UI_Manage : MonoBehaviour
 		case UI_Manage_Message.UMM_TwentyOne_Show:
 			uiTwentyOneCreator.Show(param);
 			break;
+		case UI_Manage_Message.UMM_TwentyOne_Hide:
+			uiTwentyOneCreator.Hide(param);
+			break;
 		case UI_Manage_Message.UMM_MissionRelate_Show:
 			uiMissionRelateCreator.Show(param);
 			break;

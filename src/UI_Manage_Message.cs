@@ -30,5 +30,6 @@ public enum UI_Manage_Message
 	UMM_Store_Hide,
 	UMM_Store_Show,
 	UMM_TwentyOne_Show,
+	UMM_TwentyOne_Hide,
 	UMM_VipWindow_Show,
 }

@@ -111,9 +111,6 @@ public class UI_PlayingUI : MonoInstance<UI_PlayingUI>, UIBase
         SetUIFollowActive(false);
         uiBulletCtrl.Show();
         uiBloodAddCtrl.Show(this);
-        // The escape listener is pushed here and again after ShowUICommon, but Hide pops it only
-        // once. Each Show therefore leaves one extra entry on the listener stack.
-        UI_Manage.GetInstance().PushInputEscapeLisener(KeyEscapeClicked);
 
         uiMissionTimeLeft.Hide();
         CheckButtonMissionScale();

@@ -57,9 +57,9 @@ public class UI_PlayingUI_BloodFollow : MonoBehaviour {
 		// The bar sits half a unit above the target's pivot.
 		objectBlood.transform.position = new Vector3(target.position.x, target.position.y + 0.5f, target.position.z);
 
-        // The rotation faces along the line from the camera to this object, so the bar's front
+        // The rotation faces along the line from the camera to the bar, so the bar's front
         // points away from the camera.
-        Vector3 direction = transform.position - MainCamera.position;
+        Vector3 direction = objectBlood.transform.position - MainCamera.position;
          Quaternion rot = Quaternion.LookRotation(direction);
         objectBlood.transform.rotation = rot;
 	}

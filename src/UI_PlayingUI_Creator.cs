@@ -115,6 +115,20 @@ public class UI_PlayingUI_Creator : MonoBehaviour, UIBase
 		}
 	}
 
+	public void UpdateGunBullets(int firstNum, int secondNum)
+	{
+		if (MonoInstance<UI_PlayingUI>.instance != null) {
+			MonoInstance<UI_PlayingUI>.instance.UpdateGunBullets(firstNum, secondNum);
+		}
+	}
+
+	public void CheckBuyBulletHints(int gunID)
+	{
+		if (MonoInstance<UI_PlayingUI>.instance != null) {
+			MonoInstance<UI_PlayingUI>.instance.CheckBuyBulletHints(gunID);
+		}
+	}
+
 	public void ShowAimFollowTagetUI()
 	{
 		if (MonoInstance<UI_PlayingUI>.instance != null) {

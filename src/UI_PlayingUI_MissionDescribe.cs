@@ -1,11 +1,32 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// The describe panel of the mission in progress, shown while the player is in a mission.
+/// </summary>
 public class UI_PlayingUI_MissionDescribe : MonoBehaviour
 {
-	public void DisableButtons() { throw new System.NotImplementedException(); }
-	public void EnableButtons() { throw new System.NotImplementedException(); }
-	public void HideForce() { throw new System.NotImplementedException(); }
-	public void Show() { throw new System.NotImplementedException(); }
+	bool buttonEnable = true;
+
+	public void Show()
+	{
+		gameObject.SetActiveRecursively(true);
+	}
+
+	/// <summary>
+	/// Hides the panel at once.
+	/// </summary>
+	public void HideForce()
+	{
+		gameObject.SetActiveRecursively(false);
+	}
+
+	public void EnableButtons()
+	{
+		buttonEnable = true;
+	}
+
+	public void DisableButtons()
+	{
+		buttonEnable = false;
+	}
 }

@@ -1,12 +1,43 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// The enter screen of the twenty-one game; back closes the game and gives the common bars back to
+/// the HUD.
+/// </summary>
 public class UI_TwentyOneEnter : MonoBehaviour
 {
-	public void DisableButtons() { throw new System.NotImplementedException(); }
-	public void EnableButtons() { throw new System.NotImplementedException(); }
-	public void Hide(object param) { throw new System.NotImplementedException(); }
-	public void KeyEscapeClicked() { throw new System.NotImplementedException(); }
-	public void Show(UI_TwentyOne parent) { throw new System.NotImplementedException(); }
+	private UI_TwentyOne uiTwentyOne;
+	bool buttonEnable = true;
+
+	public void Show(UI_TwentyOne parent)
+	{
+		uiTwentyOne = parent;
+		gameObject.SetActiveRecursively(true);
+		EnableButtons();
+	}
+
+	public void Hide(object param)
+	{
+		gameObject.SetActiveRecursively(false);
+	}
+
+	public void KeyEscapeClicked()
+	{
+		if (!buttonEnable) {
+			return;
+		}
+		AudioController.GetInstance().PlaySound(AudioName.ui_button_close, 1);
+		UI_Manage.GetInstance().HandleMessage(UI_Manage_Message.UMM_TwentyOne_Hide, null);
+		UI_Manage.GetInstance().uiPlayingUICreator.ShowUICommon();
+	}
+
+	public void EnableButtons()
+	{
+		buttonEnable = true;
+	}
+
+	public void DisableButtons()
+	{
+		buttonEnable = false;
+	}
 }

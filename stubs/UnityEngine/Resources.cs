@@ -92,6 +92,7 @@ namespace UnityEngine
 		static readonly Dictionary<string, int> listCounts = new Dictionary<string, int>();
 		static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 		static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
+		static readonly List<string[]> parents = new List<string[]>();
 
 		public static void SetListCount(Type owner, string field, int count)
 		{
@@ -103,10 +104,17 @@ namespace UnityEngine
 			prefabs[owner.FullName + "." + field] = prefab;
 		}
 
+		/// <summary>Puts the child built for owner's field under the child built for its parentField.</summary>
+		public static void SetParent(Type owner, string field, string parentField)
+		{
+			parents.Add(new[] { owner.FullName, field, parentField });
+		}
+
 		public static void Clear()
 		{
 			listCounts.Clear();
 			prefabs.Clear();
+			parents.Clear();
 		}
 
 		/// <summary>A type by its name (or full name) in the loaded assemblies, the game's own first.</summary>
@@ -210,6 +218,18 @@ namespace UnityEngine
 					f.SetValue(c, Carried(c.gameObject, ft) ?? Child(c.transform, f.Name, ft, depth));
 				}
 			}
+			foreach (var p in parents)
+			{
+				if (p[0] == c.GetType().FullName)
+				{
+					ObjectOf(c.GetType().GetField(p[1]).GetValue(c)).transform.SetParentRaw(ObjectOf(c.GetType().GetField(p[2]).GetValue(c)).transform);
+				}
+			}
+		}
+
+		static GameObject ObjectOf(object value)
+		{
+			return value as GameObject ?? ((Component)value).gameObject;
 		}
 
 		/// <summary>The registry key for that field on t or the nearest base class that has one.</summary>
