@@ -2,8 +2,12 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// The clips, by the name they have in the models' Animation; Null is no clip.
+/// </summary>
 public enum AnimationType
 {
+	Null,
 	IdleForTransitionHead_horse,
 	IdleForTransition_horse,
 	Idle_01,

@@ -2,7 +2,17 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// Draws the bridle from the rider's hand to the horse's bit.
+/// </summary>
 public class BridgeRenderer
 {
-	public void SetTransform(Transform hand, Transform bride) { throw new System.NotImplementedException(); }
+	public Transform hand;
+	public Transform bride;
+
+	public void SetTransform(Transform hand, Transform bride)
+	{
+		this.hand = hand;
+		this.bride = bride;
+	}
 }

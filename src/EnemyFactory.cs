@@ -2,7 +2,37 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// Makes and removes the enemies; keeps the living ones placed in the world.
+/// </summary>
 public class EnemyFactory
 {
-	public void DeletePlayerBase(PlayerBase player) { throw new System.NotImplementedException(); }
+	private List<PlayerBase> m_lActiveList = new List<PlayerBase>();
+	private int enemyNum = 0;
+
+	public List<PlayerBase> GetActiveList()
+	{
+		return m_lActiveList;
+	}
+
+	/// <summary>
+	/// Places an enemy cowboy at pos: a Player with head and body boxes on the enemy layer, among
+	/// the active enemies.
+	/// </summary>
+	public PlayerBase CreateEnemy(Vector3 pos)
+	{
+		GameObject go = (GameObject)GameObject.Instantiate(Resources.Load("Enemy/Player"));
+		go.name = "Enemy" + enemyNum++;
+		Player player = go.GetComponent<Player>();
+		player.InitPlayer(PlayerBaseType.Enemy);
+		player.SetPosition(pos);
+		m_lActiveList.Add(player.m_player);
+		return player.m_player;
+	}
+
+	public void DeletePlayerBase(PlayerBase player)
+	{
+		m_lActiveList.Remove(player);
+		GameObject.Destroy(player.m_dPlayer.gameObject);
+	}
 }

@@ -27,6 +27,9 @@ public class GameCtrl : MonoBehaviour
 	public MyCtrlPlayer m_pCtrlPlayer;
 	public EnemyFactory m_pEnemyFactory;
 	public Player myPlayer;
+	public Player myHorse;
+	private bool isOnHorse = false;
+	private bool canHitPlayer = true;
 	/// <summary>
 	/// After bullets are bought: the ammo count and, for a gun in hand, the buy offer are brought up to date.
 	/// </summary>
@@ -63,7 +66,10 @@ public class GameCtrl : MonoBehaviour
 	}
 	public void GenereQdGun() { throw new System.NotImplementedException(); }
 	public void GenereSpGun() { throw new System.NotImplementedException(); }
-	public List<PlayerBase> GetEnermyActiveList() { throw new System.NotImplementedException(); }
+	public List<PlayerBase> GetEnermyActiveList()
+	{
+		return m_pEnemyFactory.GetActiveList();
+	}
 	public static GameCtrl GetInstance()
 	{
 		return instance;
@@ -74,8 +80,16 @@ public class GameCtrl : MonoBehaviour
 		instance = this;
 	}
 
+	/// <summary>
+	/// The enemy factory, the player controller over the cowboy and his horse, who waits to be
+	/// called, and the missions' entity; then the HUD.
+	/// </summary>
 	void Start()
 	{
+		m_pEnemyFactory = new EnemyFactory();
+		m_pCtrlPlayer = new MyCtrlPlayer(myPlayer, myHorse, MyCtrlPlayerStates.PlayerOnFootState.Instance);
+		m_pCtrlPlayer.DisableMyHorse();
+		m_MissionEntity = new MissionEntity();
 		UI_Manage.GetInstance().uiPlayingUICreator.Show(null);
 	}
 
@@ -83,8 +97,29 @@ public class GameCtrl : MonoBehaviour
 	{
 		return MyPlayerLoader.GetMyPlayerRealtimeData().isUsingGun;
 	}
-	public bool GetIsOnHorse() { throw new System.NotImplementedException(); }
-	public void MyHorseDie() { throw new System.NotImplementedException(); }
+	void Update()
+	{
+		GameCtrlData.updateTime = Time.deltaTime;
+		m_pCtrlPlayer.MyUpdate();
+	}
+
+	public bool GetIsOnHorse()
+	{
+		return isOnHorse;
+	}
+
+	/// <summary>
+	/// The horse falls out of the world; a rider is put on his feet beside it.
+	/// </summary>
+	public void MyHorseDie()
+	{
+		if(isOnHorse)
+		{
+			m_pCtrlPlayer.SetPlayerOffHorse();
+			SetIsOnHorse(false);
+		}
+		m_pCtrlPlayer.DisableMyHorse();
+	}
 	public void Quit(GameScenes scene, SceneState state)
 	{
 		GameSceneCtrl.LoadScene(scene, state);
@@ -97,8 +132,22 @@ public class GameCtrl : MonoBehaviour
 	{
 		Time.timeScale = timeScales.Count > 0 ? timeScales.Pop() : 1f;
 	}
-	public void SetCanHitPlayer(bool canHit) { throw new System.NotImplementedException(); }
-	public void SetIsOnHorse(bool onHorse) { throw new System.NotImplementedException(); }
+	public void SetCanHitPlayer(bool canHit)
+	{
+		canHitPlayer = canHit;
+	}
+
+	/// <summary>
+	/// The HUD's sprint button is there only on the horse.
+	/// </summary>
+	public void SetIsOnHorse(bool onHorse)
+	{
+		isOnHorse = onHorse;
+		if(MonoInstance<UI_PlayingUI>.instance != null)
+		{
+			MonoInstance<UI_PlayingUI>.instance.SetHorseSprintEnable(onHorse);
+		}
+	}
 	public static void SetTimeScale(float scale)
 	{
 		timeScales.Push(Time.timeScale);

@@ -2,9 +2,21 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// What the player controller keeps: its state machine, timers, equipment bonuses and the steps of
+/// getting on and off the horse.
+/// </summary>
 public class MyCtrlPlayerData
 {
-	public MyCtrlPlayerData(Player player, Player horse) { throw new System.NotImplementedException(); }
+	public MyCtrlPlayerData(Player player, Player horse)
+	{
+		m_dPropertyAdd = new PropertyAdd();
+		m_tHorseTimeCtrl = new HorseTimeCtrl();
+		m_tTimeAimLoseTime = new FlexibleTimeRegulator();
+		m_tTimeRegulator = new FlexibleTimeRegulator();
+		m_tTimeUpdateShootPos = new FlexibleTimeRegulator();
+		m_tTimeWeapon = new FlexibleTimeRegulator();
+	}
 	public MyCtrlPlayerStates.GetOffHorseStates currentGetOffHorseStates;
 	public MyCtrlPlayerStates.GetOnHorseStates currentGetOnHorseStates;
 	public GetOnHorseType m_dHorseOnType;
@@ -14,4 +26,9 @@ public class MyCtrlPlayerData
 	public FlexibleTimeRegulator m_tTimeAimLoseTime;
 	public FlexibleTimeRegulator m_tTimeRegulator;
 	public FlexibleTimeRegulator m_tTimeUpdateShootPos;
+	// The wait after a shot, a knife attack or the start of a reload.
+	public FlexibleTimeRegulator m_tTimeWeapon;
+	public bool isReloading;
+	// The hand the next shot of a double gun comes from.
+	public bool isRightShoot = true;
 }

@@ -4,5 +4,5 @@ using UnityEngine;
 
 public class PlayerBaseData
 {
-	public PlayerProperty m_dProperty;
+	public PlayerProperty m_dProperty = new PlayerProperty();
 }

@@ -6,4 +6,5 @@ public enum PlayerBaseType
 {
 	Cowboy,
 	Horse,
+	Enemy,
 }

@@ -2,8 +2,22 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class ShootPosCtrl
+/// <summary>
+/// The places the enemies shoot the player from; there is one when the scene holds one.
+/// </summary>
+public class ShootPosCtrl : MonoBehaviour
 {
-	public static ShootPosCtrl GetInstance() { throw new System.NotImplementedException(); }
+	private static ShootPosCtrl instance;
+
+	public static ShootPosCtrl GetInstance()
+	{
+		return instance;
+	}
+
+	void Awake()
+	{
+		instance = this;
+	}
+
 	public void UpdateCanShootPos(Vector3 pos) { throw new System.NotImplementedException(); }
 }

@@ -26,6 +26,7 @@ namespace UnityEngine
 		public float length = 1f;
 		public bool enabled;
 		public WrapMode wrapMode;
+		public int layer;
 
 		public float normalizedTime
 		{
@@ -34,7 +35,7 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Play/CrossFade start a state (a clip unknown so far gets length 1 s); states run on scaled time and stop at their end unless looping.</summary>
+	/// <summary>Play/CrossFade start a state (a clip unknown so far gets length 1 s) and stop the others of its layer; states run on scaled time and stop at their end unless looping.</summary>
 	public class Animation : Behaviour
 	{
 		public AnimationClip clip;
@@ -97,7 +98,7 @@ namespace UnityEngine
 			var s = this[name];
 			foreach (var other in states)
 			{
-				if (other != s)
+				if (other != s && other.layer == s.layer)
 				{
 					other.enabled = false;
 				}
