@@ -1,15 +1,18 @@
 using UnityEngine;
 
 /// <summary>
-/// The describe panel of the mission in progress, shown while the player is in a mission.
+/// The title of the mission in progress, shown while the player is in a mission.
 /// </summary>
 public class UI_PlayingUI_MissionDescribe : MonoBehaviour
 {
+	public UILabel labelDescribe;
+
 	bool buttonEnable = true;
 
 	public void Show()
 	{
 		gameObject.SetActiveRecursively(true);
+		labelDescribe.text = GameDataSave.ReceivedCurMissionMain ? MissionString.MissionMainTitle[GameDataSave.MissionMainID] : MissionString.MissionBranchTitle[GameDataSave.MissionBranchID];
 	}
 
 	/// <summary>
