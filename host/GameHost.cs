@@ -75,6 +75,14 @@ public class GameHost
 		}
 		PrefabBuilder.SetPrefab(Type("UI_PlayingUI_BloodFactory"), "BloodPrefab", PrefabBuilder.Build(Type("UI_PlayingUI_BloodFollow"), "BloodFollow"));
 		Spawn("UI_PlayingUI_BloodFactory", "EnemyBloods");
+
+		// The player (issue 8): a whisky bottle on the road ahead of the start, a box on the collectable
+		// layer (GameCtrl.CollectBoxLayer).
+		var bottle = PrefabBuilder.Build(Type("ColliderCollectable"), "Whisky0");
+		bottle.AddComponent<BoxCollider>().size = new Vector3(0.2f, 0.4f, 0.2f);
+		bottle.layer = 12;
+		bottle.transform.position = new Vector3(0f, 1.2f, 20f);
+		Engine.AddToScene(bottle);
 	}
 
 	static void Spawn(string typeName, string name)

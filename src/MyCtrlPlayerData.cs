@@ -15,6 +15,7 @@ public class MyCtrlPlayerData
 		m_tTimeAimLoseTime = new FlexibleTimeRegulator();
 		m_tTimeRegulator = new FlexibleTimeRegulator();
 		m_tTimeUpdateShootPos = new FlexibleTimeRegulator();
+		m_tTimeUpdateShootPos.ResetPeriodTime(2f);
 		m_tTimeWeapon = new FlexibleTimeRegulator();
 	}
 	public MyCtrlPlayerStates.GetOffHorseStates currentGetOffHorseStates;
