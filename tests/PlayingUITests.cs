@@ -4,6 +4,8 @@ using Xunit;
 
 public class PlayingUITests : GameFixture
 {
+	const string C = "call UI_PlayingUI_Creator ", U = "call UI_PlayingUI ";
+
 	public PlayingUITests()
 	{
 		Run("wait 0.1");
@@ -24,43 +26,46 @@ public class PlayingUITests : GameFixture
 	{
 		Assert.True(On("buttonShoot") && !On("objectHorseSprint") && Text("labelGold") == "500" && Text("labelBullets") == "6/60");
 		Run("tap buttonKnife");
-		Assert.Equal("BT_gongJiGongJi", Find<UISprite>("spriteShoot").spriteName);
-		Assert.False(On("uiBulletCtrl"));
-		Run("call GameCtrl Quit Bar ForFighting", "call UI_PlayingUI_Creator Show null", "call GameCtrl Quit NoviceVillage ForFighting");
+		Assert.True(Find<UISprite>("spriteShoot").spriteName == "BT_gongJiGongJi" && !On("uiBulletCtrl"));
+		Run("call GameCtrl SetIsOnHorse true", C + "CheckShootAndReloadButton");
+		Assert.True(On("objectHorseSprint") && !On("ObjectShootAndReload"));
+		Run("call GameCtrl SetIsOnHorse false", "call GameCtrl Quit Bar ForFighting", C + "Show null", "call GameCtrl Quit NoviceVillage ForFighting");
 		Assert.False(On("ObjectShootAndReload") || On("UI_PlayingUI/buttonHorse"));
 	}
 
 	[Fact]
 	public void ButtonsAndJoystickFeedInputAndSendMessages()
 	{
-		Run("press buttonShoot", "tap buttonShoot", "tap UI_PlayingUI/buttonHorse", "call UI_PlayingUI SetHorseSprintEnable true", "press buttonHorseSprint");
-		Assert.True(InputPool.buttonShootPressing && InputPool.buttonShootClicked && InputPool.buttonOnHorse);
+		NGUITools.Press(Find("buttonShoot"), true);
+		NGUITools.Click(Find("buttonShoot"));
+		Assert.True(InputPool.buttonShootPressing && InputPool.buttonShootClicked);
+		NGUITools.Press(Find("buttonShoot"), false);
+		InputPool.buttonShootClicked = false; // the HUD's part only: no shot
+		Run(U + "SetHorseSprintEnable true", "press buttonHorseSprint");
 		Assert.Equal(new Vector2(0, 1), InputPool.RockTouchingPos);
 		Run("release buttonHorseSprint", "press uiJoystick", "drag uiJoystick 300 0");
 		Assert.Equal(new Vector2(1, 0), InputPool.RockTouchingPos);
 		Run("release uiJoystick", "tap buttonMission");
-		Assert.True(InputPool.isTouchRockEnd && !InputPool.IsTouchingRock);
-		Assert.Contains("UMM_ReplayMission_Show", log);
+		Assert.True(InputPool.isTouchRockEnd && !InputPool.IsTouchingRock && log.Contains("UMM_ReplayMission_Show"));
 		NGUITools.Click(Find("buttonPause"));
 		NGUITools.Click(Find("buttonPause"));
-		Run("call UI_PlayingUI DisableButtons", "tap buttonPause", "tap buttonGemAdd");
-		Assert.Single(Regex.Matches(log, "UMM_Pause_Show"));
-		Assert.True(On("UI_Store"));
+		Run(U + "DisableButtons", "tap buttonPause", "tap buttonGemAdd");
+		Assert.True(Regex.Matches(log, "UMM_Pause_Show").Count == 1 && On("UI_Store"));
 		SystemInfo.systemMemorySize = 256;
-		Run("call UI_PlayingUI EnableButtons", "tap buttonStore", "tap buttonWeaponShop");
+		Run(U + "EnableButtons", "tap buttonStore", "tap buttonWeaponShop");
 		SystemInfo.systemMemorySize = 2048;
 		Assert.Equal(2, Regex.Matches(log, MyString.NotSupport).Count);
+		NGUITools.Click(Find("UI_PlayingUI/buttonHorse"));
+		Assert.True(InputPool.buttonOnHorse);
 	}
 
 	[Fact]
 	public void FollowButtonActsOnItsCollider()
 	{
-		Run("call UI_PlayingUI SetUIFollowTarget ColliderParam(SceneInOut_Mine,null) null null", "call UI_PlayingUI SetUIFollowActive true", "tap buttonFollow");
-		Assert.Equal("BTGame_GoInCave", Find<UIButton>("buttonFollow").normalSprite);
-		Assert.Contains("[scene] load Mine", log);
-		Run("call GameCtrl Quit NoviceVillage ForFighting", "call UI_PlayingUI SetUIFollowTarget ColliderParam(TwentyOne,null) null null", "tap buttonFollow");
-		Assert.Equal("BTGame_TwentyOne", Find<UISprite>("uiFollow/spriteButton").spriteName);
-		Assert.True(On("uiTwentyOneEnter"));
+		Run(U + "SetUIFollowTarget ColliderParam(SceneInOut_Mine,null) null null", U + "SetUIFollowActive true", "tap buttonFollow");
+		Assert.True(Find<UIButton>("buttonFollow").normalSprite == "BTGame_GoInCave" && log.Contains("[scene] load Mine"));
+		Run("call GameCtrl Quit NoviceVillage ForFighting", U + "SetUIFollowTarget ColliderParam(TwentyOne,null) null null", "tap buttonFollow");
+		Assert.True(Find<UISprite>("uiFollow/spriteButton").spriteName == "BTGame_TwentyOne" && On("uiTwentyOneEnter"));
 	}
 
 	[Fact]
@@ -68,15 +73,15 @@ public class PlayingUITests : GameFixture
 	{
 		var me = MyPlayerLoader.GetMyPlayerRealtimeData();
 		me.current_blood = 50;
-		Run("call UI_PlayingUI_Creator CheckBloodHints", "tap buttonMinBlood");
+		Run(C + "CheckBloodHints", "tap buttonMinBlood");
 		Assert.True(me.current_blood == 80 && GameDataSave.MinBloodCurNum == 2);
 		me.current_blood = 30;
 		GameDataSave.MinBloodCurNum = GameDataSave.MaxBloodCurNum = 0;
-		Run("call UI_PlayingUI_Creator CheckBloodHints", "tap buttonBuyBlood");
+		Run(C + "CheckBloodHints", "tap buttonBuyBlood");
 		Assert.True(GameDataSave.Gem == 15 && Text("labelBlood") == "100/100");
 		me.current_blood = 30;
 		PlayerPrefs.SetInt("MaxBloodMaxNum", 0);
-		Run("call UI_PlayingUI_Creator CheckBloodHints", "tap buttonBuyBlood");
+		Run(C + "CheckBloodHints", "tap buttonBuyBlood");
 		Assert.True(log.Contains(MyString.PackageIsFull) && GameDataSave.Gem == 15 && Text("uiBloodAddCtrl/objectBuyBullets/labelBuyCost") == "5");
 	}
 
@@ -84,7 +89,7 @@ public class PlayingUITests : GameFixture
 	public void LowAmmoIsOfferedAndBought()
 	{
 		GameDataSave.PistolBullet = 10;
-		Run("call UI_PlayingUI_Creator CheckBuyBulletHints 0");
+		Run(C + "CheckBuyBulletHints 0");
 		Assert.True(On("buyBulletWords") && Find<UISprite>("spriteBuyBullet").spriteName == "Buy_PistolAmmo");
 		Run("tap buttonBulletsBuy");
 		Assert.True(GameDataSave.PistolBullet == 40 && GameDataSave.Gold == 400 && Text("labelBullets") == "6/40");
@@ -95,7 +100,7 @@ public class PlayingUITests : GameFixture
 	public void WeaponListSwitchesWeapons()
 	{
 		PlayerPrefs.SetInt("MyPlayer_long_gun_ID", 33);
-		Run("call UI_PlayingUI_Creator ShopWeaponChange 33 true");
+		Run(C + "ShopWeaponChange 33 true");
 		Assert.True(Find<UISprite>("spriteLongGun").spriteName == "Icon_Winchester" && Text("labelBullets") == "10/30");
 		Run("tap buttonPistol");
 		Assert.True(MyPlayerLoader.GetMyPlayerRealtimeData().gun_kind_ID == 0 && Text("labelBullets") == "6/60");
@@ -104,12 +109,12 @@ public class PlayingUITests : GameFixture
 	[Fact]
 	public void MarkersBarsAndSplashesShowThenGo()
 	{
-		Run("call UI_PlayingUI_Creator ShowAimFollowTagetUI", "call UI_PlayingUI_BloodFactory GenerateEnemyBlood World/myPlayer",
+		Run(C + "ShowAimFollowTagetUI", "call UI_PlayingUI_BloodFactory GenerateEnemyBlood World/myPlayer",
 			"call UI_PlayingUI_BloodFactory GenerateEnemyBlood World/cameraCtrl", "call UI_PlayingUI_BloodFactory SetCurrentBlood World/myPlayer 40 100",
 			"call UI_Manage.uiPlayingUISubBloods ShowMyBloodSub -30", "call UI_PlayingUI.uiMissionDescribe Show", "call UI_Manage.uiCommon.uiScreenEffect ShowScreenEffect BloodLeft");
 		UI_PlayingUI.instance.SetMissionTimeRegulator(90);
 		Assert.True(On("uiAimedTarget") && Text("uiPlayingUISubBloods/labelBlood") == "-30" && Text("labelTime") == "1:30");
-		Assert.Single(Engine.SceneObjects().FindAll(go => go.name == "bloodLabel" && go.active && Text("bloodLabel") == "40"));
+		Assert.Single(Engine.SceneObjects().FindAll(go => go.name == "bloodLabel" && go.active && go.GetComponent<UILabel>().text == "40"));
 		Assert.Equal(MissionString.MissionBranchTitle[1], Text("labelDescribe"));
 		Run("wait 5");
 		Assert.False(On("BloodFollow(Clone)") || On("uiPlayingUISubBloods") || On("uiScreenEffect"));
@@ -127,11 +132,10 @@ public class PlayingUITests : GameFixture
 	public void TutorialStepsShowTheirControls()
 	{
 		GameDataSave.HasPlayedTutorial = false;
-		Run("call UI_PlayingUI SetTutorialStep Setp_MoveToDest", "call UI_PlayingUI SetTutorialStep Step_WaitingClickStore", "press uiJoystick");
+		Run(U + "SetTutorialStep Setp_MoveToDest", U + "SetTutorialStep Step_WaitingClickStore", "press uiJoystick");
 		Assert.True(On("buttonStore") && !On("buttonPause") && !On("buttonShoot") && !InputPool.IsTouchRockBegin);
-		Run("call UI_PlayingUI SetTutorialStep Step_CallHorse", "tap UI_PlayingUI/buttonHorse", "call UI_PlayingUI SetTutorialStep Step_WalkingToTown");
-		Assert.Contains("[fsm] GameCtrl ClickedRideHorse", log);
-		Assert.False(On("UI_PlayingUI"));
+		Run(U + "SetTutorialStep Step_CallHorse", "tap UI_PlayingUI/buttonHorse", U + "SetTutorialStep Step_WalkingToTown");
+		Assert.True(log.Contains("[fsm] GameCtrl ClickedRideHorse") && !On("UI_PlayingUI"));
 	}
 
 	[Fact]
@@ -145,7 +149,6 @@ public class PlayingUITests : GameFixture
 		Assert.False(On("uiBlackjack") || Find<UIButton>("buttonBetGold").isEnabled);
 		Assert.Equal(PriceType.Gem, UI_TwentyOne.instance.GetBetType());
 		Run("back");
-		Assert.False(On("uiTwentyOneShooting"));
-		Assert.Equal(1f, Time.timeScale);
+		Assert.True(!On("uiTwentyOneShooting") && Time.timeScale == 1f);
 	}
 }
