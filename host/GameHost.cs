@@ -76,6 +76,17 @@ public class GameHost
 		PrefabBuilder.SetPrefab(Type("UI_PlayingUI_BloodFactory"), "BloodPrefab", PrefabBuilder.Build(Type("UI_PlayingUI_BloodFollow"), "BloodFollow"));
 		Spawn("UI_PlayingUI_BloodFactory", "EnemyBloods");
 
+		// The missions (issue 9): the failure dialog's buttons sit in the part of the variant they belong to.
+		PrefabBuilder.SetParent(Type("UI_MissionFailed"), "buttonRetry", "objectRetry");
+		foreach (var f in new[] { "buttonRetry2", "buttonContinue", "btUnityAds", "objectCost", "objectFreeContinue" })
+		{
+			PrefabBuilder.SetParent(Type("UI_MissionFailed"), f, "objectRetryContinue");
+		}
+		PrefabBuilder.SetParent(Type("UI_MissionFailed"), "sUnityAds", "btUnityAds");
+		PrefabBuilder.SetParent(Type("UI_MissionFailed"), "labelCost", "objectCost");
+		PrefabBuilder.SetParent(Type("UI_MissionFailed"), "spriteCost", "objectCost");
+		PrefabBuilder.SetParent(Type("UI_MissionFailed"), "lFreeTimes", "objectFreeContinue");
+
 		// The player (issue 8): a whisky bottle on the road ahead of the start, a box on the collectable
 		// layer (GameCtrl.CollectBoxLayer).
 		var bottle = PrefabBuilder.Build(Type("ColliderCollectable"), "Whisky0");

@@ -91,7 +91,7 @@ public class MissionCtrl
 		foreach (string pos in oriData.enemies.Split(';'))
 		{
 			string[] xyz = pos.Split(',');
-			enemies.Add(PlaceEnemy(new Vector3(
+			enemies.Add(GameCtrl.GetInstance().m_pEnemyFactory.CreateEnemy(new Vector3(
 				float.Parse(xyz[0], CultureInfo.InvariantCulture), float.Parse(xyz[1], CultureInfo.InvariantCulture), float.Parse(xyz[2], CultureInfo.InvariantCulture))));
 		}
 		
@@ -102,8 +102,6 @@ public class MissionCtrl
 			hud.UpdateMissionDescribeState();
 		}
 	}
-	
-	PlayerBase PlaceEnemy(Vector3 pos) { throw new System.NotImplementedException(); }
 	
 	void RemoveEnemies()
 	{
@@ -234,5 +232,11 @@ public class MissionCtrl
 		}
 	}
 	
-	public void PlayerAttackedNpc(Vector3 pos) { throw new System.NotImplementedException(); }
+	/// <summary>
+	/// The player shot or stabbed at pos: the townsfolk near it would take fright. There are no
+	/// townsfolk in this code base, and the mission enemies stand their ground.
+	/// </summary>
+	public void PlayerAttackedNpc(Vector3 pos)
+	{
+	}
 }
