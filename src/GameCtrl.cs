@@ -45,7 +45,7 @@ public class GameCtrl : MonoBehaviour
 	public void ChangeClothes(ClothesType type, int id) { throw new System.NotImplementedException(); }
 	public void ChangeHorse(int id) { throw new System.NotImplementedException(); }
 	/// <summary>
-	/// The player takes the gun of that kind, or the knife, in hand.
+	/// The player takes the gun of that kind, or the knife, in hand; the aim centre shows with a gun.
 	/// </summary>
 	public void ChangedWeapon(int id, bool isGun)
 	{
@@ -56,6 +56,7 @@ public class GameCtrl : MonoBehaviour
 			data.gun_kind_ID = id;
 		}
 		myPlayer.UpdateBullets();
+		UI_Manage.GetInstance().uiPlayingUICreator.EnableAimCenterUI(isGun);
 	}
 	/// <summary>
 	/// A weapon equipped in the shop is the one in hand.

@@ -129,6 +129,13 @@ public class UI_PlayingUI_Creator : MonoBehaviour, UIBase
 		}
 	}
 
+	public void EnableAimCenterUI(bool active)
+	{
+		if (MonoInstance<UI_PlayingUI>.instance != null) {
+			MonoInstance<UI_PlayingUI>.instance.EnableAimCenterUI(active);
+		}
+	}
+
 	public void ShowAimFollowTagetUI()
 	{
 		if (MonoInstance<UI_PlayingUI>.instance != null) {

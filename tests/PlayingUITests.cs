@@ -26,7 +26,7 @@ public class PlayingUITests : GameFixture
 	{
 		Assert.True(On("buttonShoot") && !On("objectHorseSprint") && Text("labelGold") == "500" && Text("labelBullets") == "6/60");
 		Run("tap buttonKnife");
-		Assert.True(Find<UISprite>("spriteShoot").spriteName == "BT_gongJiGongJi" && !On("uiBulletCtrl"));
+		Assert.True(Find<UISprite>("spriteShoot").spriteName == "BT_gongJiGongJi" && !On("uiBulletCtrl") && !On("AimCenterUI"));
 		Run("call GameCtrl SetIsOnHorse true", C + "CheckShootAndReloadButton");
 		Assert.True(On("objectHorseSprint") && !On("ObjectShootAndReload"));
 		Run("call GameCtrl SetIsOnHorse false", "call GameCtrl Quit Bar ForFighting", C + "Show null", "call GameCtrl Quit NoviceVillage ForFighting");
@@ -111,13 +111,13 @@ public class PlayingUITests : GameFixture
 	{
 		Run(C + "ShowAimFollowTagetUI", "call UI_PlayingUI_BloodFactory GenerateEnemyBlood World/myPlayer",
 			"call UI_PlayingUI_BloodFactory GenerateEnemyBlood World/cameraCtrl", "call UI_PlayingUI_BloodFactory SetCurrentBlood World/myPlayer 40 100",
-			"call UI_Manage.uiPlayingUISubBloods ShowMyBloodSub -30", "call UI_PlayingUI.uiMissionDescribe Show", "call UI_Manage.uiCommon.uiScreenEffect ShowScreenEffect BloodLeft");
+			"call UI_Manage.uiPlayingUISubBloods ShowMyBloodSub -30", "call UI_PlayingUI.uiMissionDescribe Show", "call UI_Manage.uiCommon.uiScreenEffect ShowScreenEffect BloodLeft", C + "ShowHeadshoot");
 		UI_PlayingUI.instance.SetMissionTimeRegulator(90);
-		Assert.True(On("uiAimedTarget") && Text("uiPlayingUISubBloods/labelBlood") == "-30" && Text("labelTime") == "1:30");
+		Assert.True(On("uiAimedTarget") && On("uiHeadshoot") && Text("uiPlayingUISubBloods/labelBlood") == "-30" && Text("labelTime") == "1:30");
 		Assert.Single(Engine.SceneObjects().FindAll(go => go.name == "bloodLabel" && go.active && go.GetComponent<UILabel>().text == "40"));
 		Assert.Equal(MissionString.MissionBranchTitle[1], Text("labelDescribe"));
 		Run("wait 5");
-		Assert.False(On("BloodFollow(Clone)") || On("uiPlayingUISubBloods") || On("uiScreenEffect"));
+		Assert.False(On("BloodFollow(Clone)") || On("uiPlayingUISubBloods") || On("uiScreenEffect") || On("uiHeadshoot"));
 		Assert.StartsWith("1:2", Text("labelTime"));
 	}
 
