@@ -6,12 +6,10 @@ using UnityEngine;
 /// </summary>
 public class UI_TwentyOneEnter : MonoBehaviour
 {
-	private UI_TwentyOne uiTwentyOne;
 	bool buttonEnable = true;
 
 	public void Show(UI_TwentyOne parent)
 	{
-		uiTwentyOne = parent;
 		gameObject.SetActiveRecursively(true);
 		EnableButtons();
 	}

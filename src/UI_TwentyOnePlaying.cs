@@ -13,7 +13,6 @@ public class UI_TwentyOnePlaying : MonoBehaviour
 	[HideInInspector]
 	public int score;
 
-	private UI_TwentyOne uiTwentyOne;
 	private PriceType betType = PriceType.Gold;
 	bool buttonEnable = true;
 
@@ -25,7 +24,6 @@ public class UI_TwentyOnePlaying : MonoBehaviour
 
 	public void Show(UI_TwentyOne parent, TwentyOneWindows _window)
 	{
-		uiTwentyOne = parent;
 		gameObject.SetActiveRecursively(true);
 		EnableButtons();
 	}
