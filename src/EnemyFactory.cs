@@ -30,6 +30,19 @@ public class EnemyFactory
 		return player.m_player;
 	}
 
+	/// <summary>
+	/// A horse of that id at pos, on the player's horse layer, for the player to take.
+	/// </summary>
+	public Player CreateHorse(int id, Vector3 pos)
+	{
+		GameObject go = (GameObject)GameObject.Instantiate(Resources.Load("Horse/Player"));
+		go.name = "Horse" + id;
+		Player horse = go.GetComponent<Player>();
+		horse.InitPlayer(PlayerBaseType.Horse);
+		horse.SetPosition(pos);
+		return horse;
+	}
+
 	public void DeletePlayerBase(PlayerBase player)
 	{
 		m_lActiveList.Remove(player);

@@ -43,7 +43,13 @@ public class GameCtrl : MonoBehaviour
 		}
 	}
 	public void ChangeClothes(ClothesType type, int id) { throw new System.NotImplementedException(); }
-	public void ChangeHorse(int id) { throw new System.NotImplementedException(); }
+	/// <summary>
+	/// The horse of that id, chosen in the shop, is the one the player rides from now on.
+	/// </summary>
+	public void ChangeHorse(int id)
+	{
+		m_pCtrlPlayer.ChangeMyHorse(m_pEnemyFactory.CreateHorse(id, m_pCtrlPlayer.myHorse.GetPosition()));
+	}
 	/// <summary>
 	/// The player takes the gun of that kind, or the knife, in hand; the aim centre shows with a gun.
 	/// </summary>

@@ -59,8 +59,8 @@ public static class MyCtrlPlayerStates
 	}
 
 	/// <summary>
-	/// The gun in hand: auto-aim follows the camera, shoot fires after the gun's shot wait, reload
-	/// waits the gun's reload time. The knife in hand: a tap stabs ahead, a held button swings around.
+	/// The gun in hand: auto-aim follows the camera, shoot fires a round of the magazine after the
+	/// gun's shot wait, reload fills the magazine after the gun's reload time. The knife in hand: a tap stabs ahead, a held button swings around.
 	/// </summary>
 	static void UpdateWeapon(MyCtrlPlayer owner)
 	{
@@ -100,13 +100,15 @@ public static class MyCtrlPlayerStates
 		if(data.isReloading)
 		{
 			data.isReloading = false;
-			owner.ctrlPlayer.UpdateBullets();
+			owner.ctrlPlayer.ReloadBullets();
+			UI_Manage.GetInstance().uiPlayingUICreator.CheckShootAndReloadButton();
 		}
-		if(clicked || InputPool.buttonShootPressing)
+		if((clicked || InputPool.buttonShootPressing) && owner.ctrlPlayer.ShootBullet())
 		{
 			data.m_tTimeWeapon.ResetPeriodTime(owner.GetShootWaitTime());
 			owner.MyGunShootHit(owner.GetPosition(), data.isRightShoot);
 			data.isRightShoot = !data.isRightShoot;
+			UI_Manage.GetInstance().uiPlayingUICreator.CheckShootAndReloadButton();
 		}
 	}
 

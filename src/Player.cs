@@ -334,6 +334,47 @@ public class Player : MonoBehaviour
 		Transform t = root.Find(name);
 		return t != null ? t : old;
 	}
+	/// <summary>
+	/// A shot of the gun in hand takes a round from its magazine; false when it is empty.
+	/// </summary>
+	public bool ShootBullet()
+	{
+		int gunID = MyPlayerLoader.GetMyPlayerRealtimeData().gun_kind_ID;
+		int num = GetClipBullets(gunID);
+		if(num <= 0)
+		{
+			return false;
+		}
+		clipBullets[gunID] = num - 1;
+		UpdateBullets();
+		return true;
+	}
+
+	/// <summary>
+	/// Fills the magazine of the gun in hand from the pack, as far as the pack holds.
+	/// </summary>
+	public void ReloadBullets()
+	{
+		int gunID = MyPlayerLoader.GetMyPlayerRealtimeData().gun_kind_ID;
+		int clip = GetClipBullets(gunID);
+		int pack = GetPackBullets(gunID);
+		int take = Mathf.Min(GunLoader.GetGunOriData(gunID).bullet_num - clip, pack);
+		clipBullets[gunID] = clip + take;
+		switch ((BulletType)BulletLoader.GetBulletOriData(GunLoader.GetGunOriData(gunID).bullet_ID).bullet_type)
+		{
+		case BulletType.Rilfe:
+			GameDataSave.RilfeBullet = pack - take;
+			break;
+		case BulletType.Shotgun:
+			GameDataSave.ShotgunBullet = pack - take;
+			break;
+		default:
+			GameDataSave.PistolBullet = pack - take;
+			break;
+		}
+		UpdateBullets();
+	}
+
 	public bool HasBulletsGunType()
 	{
 		return GetCurrentGunType() != GunType.Knife;
