@@ -78,7 +78,8 @@ public class CameraCtrl : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Moves the camera to the orbit position in time seconds.
+	/// Moves the camera to the orbit position; time is how long the move would take, which a camera
+	/// that only places itself does not need.
 	/// </summary>
 	public void SetTarget(CameraTBOrbitPos pos, float time)
 	{
