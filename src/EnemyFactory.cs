@@ -17,7 +17,7 @@ public class EnemyFactory
 
 	/// <summary>
 	/// Places an enemy cowboy at pos: a Player with head and body boxes on the enemy layer, among
-	/// the active enemies.
+	/// the active enemies, with a health bar.
 	/// </summary>
 	public PlayerBase CreateEnemy(Vector3 pos)
 	{
@@ -27,6 +27,7 @@ public class EnemyFactory
 		player.InitPlayer(PlayerBaseType.Enemy);
 		player.SetPosition(pos);
 		m_lActiveList.Add(player.m_player);
+		GetEnemyBloods().GenerateEnemyBlood(player.UpperArm);
 		return player.m_player;
 	}
 
@@ -43,9 +44,18 @@ public class EnemyFactory
 		return horse;
 	}
 
+	/// <summary>
+	/// The health bars over the enemies.
+	/// </summary>
+	public static UI_PlayingUI_BloodFactory GetEnemyBloods()
+	{
+		return GameObject.FindObjectOfType<UI_PlayingUI_BloodFactory>();
+	}
+
 	public void DeletePlayerBase(PlayerBase player)
 	{
 		m_lActiveList.Remove(player);
+		GetEnemyBloods().DestroyBloodPrefab(player.m_dPlayer.UpperArm);
 		GameObject.Destroy(player.m_dPlayer.gameObject);
 	}
 }

@@ -38,7 +38,7 @@ public class PlayerBase
 	}
 
 	/// <summary>
-	/// Takes the damage; at no blood it dies: the die clip plays, its boxes take no more shots and it
+	/// Takes the damage, which its health bar shows; at no blood it dies: the die clip plays, its boxes take no more shots and it
 	/// leaves the active enemies, so a kill is counted once.
 	/// </summary>
 	public void BeHit(int blood, ColliderBodyParts part)
@@ -50,6 +50,7 @@ public class PlayerBase
 		}
 		property.m_dCurrentBlood = Mathf.Max(0, property.m_dCurrentBlood - blood);
 		Debug.Log("[player] " + m_dPlayer.name + " " + part + " -" + blood + ", blood " + property.m_dCurrentBlood);
+		EnemyFactory.GetEnemyBloods().SetCurrentBlood(m_dPlayer.UpperArm, property.m_dCurrentBlood, property.m_dMaxBlood);
 		if(property.m_dCurrentBlood <= 0)
 		{
 			m_dPlayer.animationCtrl.PlayAnimation(1f, 0.2f, AnimationType.die01, true);
