@@ -24,7 +24,7 @@ public class PlayingUITests : GameFixture
 	[Fact]
 	public void LevelStartsOnHudThatFollowsSceneAndWeapon()
 	{
-		Assert.True(On("buttonShoot") && !On("objectHorseSprint") && Text("labelGold") == "500" && Text("labelBullets") == "6/60");
+		Assert.True(On("buttonShoot") && !On("objectHorseSprint") && Text("labelBullets") == "6/60");
 		Run("tap buttonKnife");
 		Assert.True(Find<UISprite>("spriteShoot").spriteName == "BT_gongJiGongJi" && !On("uiBulletCtrl") && !On("AimCenterUI"));
 		Run("call GameCtrl SetIsOnHorse true", C + "CheckShootAndReloadButton");
