@@ -80,6 +80,10 @@ public class MissionCtrl
 		StartMission();
 	}
 	
+	/// <summary>
+	/// Places the enemies anew, counts for the bonus objectives from nothing, and shows the mission
+	/// and its time left on the HUD.
+	/// </summary>
 	void StartMission()
 	{
 		MissionMainOriData oriData = GetMissionOriData(missionType, missionID);
