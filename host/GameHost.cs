@@ -126,6 +126,42 @@ public class GameHost
 	// The game world: the HUD, the player and the missions.
 	void RegisterWorldFacts()
 	{
+		// The HUD (issue 7): which HUD objects sit under which, and the enemies' health bars in the world.
+		PrefabBuilder.SetParent(Type("UI_PlayingUI"), "buttonShoot", "ObjectShootAndReload");
+		PrefabBuilder.SetParent(Type("UI_PlayingUI"), "spriteShoot", "buttonShoot");
+		PrefabBuilder.SetParent(Type("UI_PlayingUI"), "buttonBulletsReload", "ObjectShootAndReload");
+		PrefabBuilder.SetParent(Type("UI_PlayingUI"), "buttonHorseSprint", "objectHorseSprint");
+		PrefabBuilder.SetParent(Type("UI_PlayingUI"), "horseSprint", "objectHorseSprint");
+		PrefabBuilder.SetParent(Type("UI_PlayingUI"), "buttonFollow", "uiFollow");
+		foreach (var f in new[] { "buttonBuyBlood", "labelBuyCost", "spriteMoneyType", "spriteBlood" })
+		{
+			PrefabBuilder.SetParent(Type("UI_PlayingUI_BloodAdd"), f, "objectBuyBullets");
+		}
+		foreach (var f in new[] { "buttonBulletsBuy", "labelBuyCost", "spriteMoneyType", "spriteBuyBullet", "buyBulletWords" })
+		{
+			PrefabBuilder.SetParent(Type("UI_PlayingUI_BulletCtrl"), f, "objectBuyBullets");
+		}
+		PrefabBuilder.SetPrefab(Type("UI_PlayingUI_BloodFactory"), "BloodPrefab", PrefabBuilder.Build(Type("UI_PlayingUI_BloodFollow"), "BloodFollow"));
+		Spawn("UI_PlayingUI_BloodFactory", "EnemyBloods");
+
+		// The missions (issue 9): the failure dialog's buttons sit in the part of the variant they belong to.
+		PrefabBuilder.SetParent(Type("UI_MissionFailed"), "buttonRetry", "objectRetry");
+		foreach (var f in new[] { "buttonRetry2", "buttonContinue", "btUnityAds", "objectCost", "objectFreeContinue" })
+		{
+			PrefabBuilder.SetParent(Type("UI_MissionFailed"), f, "objectRetryContinue");
+		}
+		PrefabBuilder.SetParent(Type("UI_MissionFailed"), "sUnityAds", "btUnityAds");
+		PrefabBuilder.SetParent(Type("UI_MissionFailed"), "labelCost", "objectCost");
+		PrefabBuilder.SetParent(Type("UI_MissionFailed"), "spriteCost", "objectCost");
+		PrefabBuilder.SetParent(Type("UI_MissionFailed"), "lFreeTimes", "objectFreeContinue");
+
+		// The player (issue 8): a whisky bottle on the road ahead of the start, a box on the collectable
+		// layer (GameCtrl.CollectBoxLayer).
+		var bottle = PrefabBuilder.Build(Type("ColliderCollectable"), "Whisky0");
+		bottle.AddComponent<BoxCollider>().size = new Vector3(0.2f, 0.4f, 0.2f);
+		bottle.layer = 12;
+		bottle.transform.position = new Vector3(0f, 1.2f, 20f);
+		Engine.AddToScene(bottle);
 	}
 
 	static void Spawn(string typeName, string name)

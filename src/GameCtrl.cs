@@ -22,12 +22,26 @@ public class GameCtrl : MonoBehaviour
 	private static GameCtrl instance;
 	private static System.Collections.Generic.Stack<float> timeScales = new System.Collections.Generic.Stack<float>();
 	public CameraCtrl cameraCtrl;
-	public GameCtrlEntity gameCtrlEntity;
+	public GameCtrlEntity gameCtrlEntity = new GameCtrlEntity();
 	public MissionEntity m_MissionEntity;
 	public MyCtrlPlayer m_pCtrlPlayer;
 	public EnemyFactory m_pEnemyFactory;
 	public Player myPlayer;
-	public void BuyedBullets() { throw new System.NotImplementedException(); }
+	public Player myHorse;
+	private bool isOnHorse = false;
+	private bool canHitPlayer = true;
+	/// <summary>
+	/// After bullets are bought: the ammo count and, for a gun in hand, the buy offer are brought up to date.
+	/// </summary>
+	public void BuyedBullets()
+	{
+		myPlayer.UpdateBullets();
+		MyPlayerRealtimeData data = MyPlayerLoader.GetMyPlayerRealtimeData();
+		if (data.isUsingGun)
+		{
+			UI_Manage.GetInstance().uiPlayingUICreator.CheckBuyBulletHints(data.gun_kind_ID);
+		}
+	}
 	/// <summary>
 	/// Dresses the player's model in the piece the shop has just saved as worn. The models are not
 	/// part of this code base, so the change is only logged.
@@ -37,18 +51,39 @@ public class GameCtrl : MonoBehaviour
 		Debug.Log("[world] player wears " + type + " " + id);
 	}
 	/// <summary>
-	/// Puts the player's horse model to the horse the shop has just saved as ridden; only logged, as
-	/// for the clothes.
+	/// The horse of that id, chosen in the shop, is the one the player rides from now on.
 	/// </summary>
 	public void ChangeHorse(int id)
 	{
-		Debug.Log("[world] player rides horse " + id);
+		m_pCtrlPlayer.ChangeMyHorse(m_pEnemyFactory.CreateHorse(id, m_pCtrlPlayer.myHorse.GetPosition()));
 	}
-	public void ChangedWeapon(int id, bool isGun) { throw new System.NotImplementedException(); }
-	public void GenerateWeapon(int id, bool isGun) { throw new System.NotImplementedException(); }
+	/// <summary>
+	/// The player takes the gun of that kind, or the knife, in hand; the aim centre shows with a gun.
+	/// </summary>
+	public void ChangedWeapon(int id, bool isGun)
+	{
+		MyPlayerRealtimeData data = MyPlayerLoader.GetMyPlayerRealtimeData();
+		data.isUsingGun = isGun;
+		if (isGun)
+		{
+			data.gun_kind_ID = id;
+		}
+		myPlayer.UpdateBullets();
+		UI_Manage.GetInstance().uiPlayingUICreator.EnableAimCenterUI(isGun);
+	}
+	/// <summary>
+	/// A weapon equipped in the shop is the one in hand.
+	/// </summary>
+	public void GenerateWeapon(int id, bool isGun)
+	{
+		ChangedWeapon(id, isGun);
+	}
 	public void GenereQdGun() { throw new System.NotImplementedException(); }
 	public void GenereSpGun() { throw new System.NotImplementedException(); }
-	public List<PlayerBase> GetEnermyActiveList() { throw new System.NotImplementedException(); }
+	public List<PlayerBase> GetEnermyActiveList()
+	{
+		return m_pEnemyFactory.GetActiveList();
+	}
 	public static GameCtrl GetInstance()
 	{
 		return instance;
@@ -58,10 +93,51 @@ public class GameCtrl : MonoBehaviour
 	{
 		instance = this;
 	}
-	public bool GetIsHoldingGun() { throw new System.NotImplementedException(); }
-	public bool GetIsOnHorse() { throw new System.NotImplementedException(); }
-	public void MyHorseDie() { throw new System.NotImplementedException(); }
-	public void Quit(GameScenes scene, SceneState state) { throw new System.NotImplementedException(); }
+
+	/// <summary>
+	/// The enemy factory, the player controller over the cowboy and his horse, who waits to be
+	/// called, and the missions' entity; then the HUD.
+	/// </summary>
+	void Start()
+	{
+		m_pEnemyFactory = new EnemyFactory();
+		m_pCtrlPlayer = new MyCtrlPlayer(myPlayer, myHorse, MyCtrlPlayerStates.PlayerOnFootState.Instance);
+		m_pCtrlPlayer.DisableMyHorse();
+		m_MissionEntity = new MissionEntity();
+		UI_Manage.GetInstance().uiPlayingUICreator.Show(null);
+	}
+
+	public bool GetIsHoldingGun()
+	{
+		return MyPlayerLoader.GetMyPlayerRealtimeData().isUsingGun;
+	}
+	void Update()
+	{
+		GameCtrlData.updateTime = Time.deltaTime;
+		m_pCtrlPlayer.MyUpdate();
+	}
+
+	public bool GetIsOnHorse()
+	{
+		return isOnHorse;
+	}
+
+	/// <summary>
+	/// The horse falls out of the world; a rider is put on his feet beside it.
+	/// </summary>
+	public void MyHorseDie()
+	{
+		if(isOnHorse)
+		{
+			m_pCtrlPlayer.SetPlayerOffHorse();
+			SetIsOnHorse(false);
+		}
+		m_pCtrlPlayer.DisableMyHorse();
+	}
+	public void Quit(GameScenes scene, SceneState state)
+	{
+		GameSceneCtrl.LoadScene(scene, state);
+	}
 	/// <summary>
 	/// Gives back the time scale from before the matching SetTimeScale, so a window opened over
 	/// another paused one leaves the game paused when it closes.
@@ -70,8 +146,22 @@ public class GameCtrl : MonoBehaviour
 	{
 		Time.timeScale = timeScales.Count > 0 ? timeScales.Pop() : 1f;
 	}
-	public void SetCanHitPlayer(bool canHit) { throw new System.NotImplementedException(); }
-	public void SetIsOnHorse(bool onHorse) { throw new System.NotImplementedException(); }
+	public void SetCanHitPlayer(bool canHit)
+	{
+		canHitPlayer = canHit;
+	}
+
+	/// <summary>
+	/// The HUD's sprint button is there only on the horse.
+	/// </summary>
+	public void SetIsOnHorse(bool onHorse)
+	{
+		isOnHorse = onHorse;
+		if(MonoInstance<UI_PlayingUI>.instance != null)
+		{
+			MonoInstance<UI_PlayingUI>.instance.SetHorseSprintEnable(onHorse);
+		}
+	}
 	public static void SetTimeScale(float scale)
 	{
 		timeScales.Push(Time.timeScale);

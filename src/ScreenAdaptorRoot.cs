@@ -1,12 +1,17 @@
 using UnityEngine;
 
 /// <summary>
-/// Root of UI laid out for one screen shape; Adjust fits it to the screen before a tutorial points at
-/// its buttons. The console's screen has the shape the UI was laid out for, so nothing moves.
+/// Fits a layout made for a 960 x 640 screen to the screen's shape: on a narrower screen it is
+/// scaled down so that it still fits across.
 /// </summary>
 public class ScreenAdaptorRoot : MonoBehaviour
 {
+	public float designWidth = 960f;
+	public float designHeight = 640f;
+
 	public void Adjust()
 	{
+		float scale = Mathf.Min(1f, ((float)Screen.width / Screen.height) / (designWidth / designHeight));
+		transform.localScale = new Vector3(scale, scale, 1f);
 	}
 }

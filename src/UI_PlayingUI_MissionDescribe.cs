@@ -1,11 +1,35 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// The title of the mission in progress, shown while the player is in a mission.
+/// </summary>
 public class UI_PlayingUI_MissionDescribe : MonoBehaviour
 {
-	public void DisableButtons() { throw new System.NotImplementedException(); }
-	public void EnableButtons() { throw new System.NotImplementedException(); }
-	public void HideForce() { throw new System.NotImplementedException(); }
-	public void Show() { throw new System.NotImplementedException(); }
+	public UILabel labelDescribe;
+
+	bool buttonEnable = true;
+
+	public void Show()
+	{
+		gameObject.SetActiveRecursively(true);
+		labelDescribe.text = GameDataSave.ReceivedCurMissionMain ? MissionString.MissionMainTitle[GameDataSave.MissionMainID] : MissionString.MissionBranchTitle[GameDataSave.MissionBranchID];
+	}
+
+	/// <summary>
+	/// Hides the panel at once.
+	/// </summary>
+	public void HideForce()
+	{
+		gameObject.SetActiveRecursively(false);
+	}
+
+	public void EnableButtons()
+	{
+		buttonEnable = true;
+	}
+
+	public void DisableButtons()
+	{
+		buttonEnable = false;
+	}
 }

@@ -27,12 +27,12 @@ public class ShopTests : GameFixture
 	[Fact]
 	public void TabsSwitchAndARowIsPreviewed()
 	{
-		Run("msg UMM_Shop_Show ShopParam(Supplies,PlayingUI)", "tap buttonGun", "tap buttonBackground#14");
+		Run("msg UMM_Shop_Show ShopParam(Supplies,PlayingUI)", "tap uiEquipmentList/buttonGun", "tap buttonBackground#14");
 		Assert.Equal(17, Rows().Length);
 		Assert.Equal(1, UI_Shop_Model.Instance.weaponID);
 		Assert.Equal("Hunting Knife", Find<UILabel>("uiKnifeInfo/lName").text);
 		Assert.Equal(Rows()[13].FocusColor, Rows()[13].spriteBackGround.color);
-		Run("tap buttonClothes", "tap buttonBackground#5");
+		Run("tap uiEquipmentList/buttonClothes", "tap buttonBackground#5");
 		Assert.Equal(4, UI_Shop_Model.Instance.GetBodyID());
 		Assert.Equal("13", Find<UILabel>("uiClothesInfo/lDefence").text);
 	}
@@ -43,7 +43,7 @@ public class ShopTests : GameFixture
 		Run("msg UMM_Shop_Show ShopParam(Clothes,PlayingUI)", "tap buttonBuy");
 		Assert.Equal("GOLDS", Find<UILabel>("UI_Store/labelName").text);
 		Run("msg UMM_Store_Hide", "call GameDataSave SaveGold 20000", "tap buttonBuy",
-			"tap buttonGun", "tap buttonBuy", "tap buttonBuy#12", "tap buttonHorse", "tap buttonBuy");
+			"tap uiEquipmentList/buttonGun", "tap buttonBuy", "tap buttonBuy#12", "tap uiEquipmentList/buttonHorse", "tap buttonBuy");
 		Assert.True(ClothesLoader.GetClothesRealtimeData(3).own && GunLoader.GetGunRealtimeData(11).own);
 		Assert.True(KnifeLoader.GetKnifeRealtimeData(2).own && HorseLoader.GetHorseRealtimeData(1).own);
 		Assert.Equal(8000, GameDataSave.Gold);
@@ -85,10 +85,9 @@ public class ShopTests : GameFixture
 		Assert.Equal(2, me.knife_ID);
 		Assert.True(Rows()[1].objectEquiped.active && Rows()[0].buttonEquip.gameObject.active);
 		Assert.Equal("Icon_Tomahawk", Find<UISprite>("WeaponKnife").spriteName);
-		Run("tap buttonClothes", "tap buttonEquip", "tap buttonHorse", "tap buttonEquip");
+		Run("tap uiEquipmentList/buttonClothes", "tap buttonEquip", "tap uiEquipmentList/buttonHorse", "tap buttonEquip");
 		Assert.Equal(4, me.body_ID);
 		Assert.Equal(2, me.horse_ID);
-		Assert.Contains("[world] player rides horse 2", log);
 	}
 
 	[Fact]
@@ -127,9 +126,9 @@ public class ShopTests : GameFixture
 		Run("tap buttonBuy", "call UI_Shop SetTutorialStep Step_WaitingClickBack");
 		Assert.True(GunLoader.GetGunRealtimeData(121).own);
 		Assert.Equal(22, Find<UIPanel>("uiBackMoneyBlood/buttonBack").depth);
-		Run("call UI_Shop SetTutorialStep Step_Recover", "call UI_Shop_Creator DisableButtons", "tap buttonClothes");
+		Run("call UI_Shop SetTutorialStep Step_Recover", "call UI_Shop_Creator DisableButtons", "tap uiEquipmentList/buttonClothes");
 		Assert.Contains("disabled", log);
-		Run("call UI_Shop_Creator EnableButtons", "tap buttonClothes");
+		Run("call UI_Shop_Creator EnableButtons", "tap uiEquipmentList/buttonClothes");
 		Assert.Equal("CLOTHES", Find<UILabel>("lTypeName").text);
 	}
 }
