@@ -24,7 +24,7 @@ public class GameHost
 		RegisterFacts();
 		Spawn("UI_Manage", "UI Root");
 		Spawn("GameCtrl", "World");
-		Engine.Frame();
+		Engine.Run(SecondsAfterCommand);
 		return string.Join("\n", Engine.TakeLog());
 	}
 

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 // The goods a chest, a daily bonus or a mission can give. Data/Goods has one row per value, with

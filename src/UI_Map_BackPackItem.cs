@@ -43,6 +43,10 @@ public class UI_Map_BackPackItem : MonoBehaviour
 		myPlayerData.current_blood = Mathf.Min(myPlayerData.max_blood, BloodLoader.GetBloodOriData(isBigBlood).recover_blood + myPlayerData.current_blood);
 		GameDataSave.SetGoodsNum(goodsType, num - 1);
 		AudioController.GetInstance().PlaySound(isBigBlood ? AudioName.ui_use_blood2 : AudioName.ui_use_blood1, 1);
+		if(MissionCtrl.GetInstance() != null)
+		{
+			MissionCtrl.GetInstance().m_dMissionSpecialData.SetUsedBlood(true);
+		}
 		
 		UI_Manage.GetInstance().uiCommon.uiBackMoneyBlood.UpdateBlood();
 		parent.UpdateState();

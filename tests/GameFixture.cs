@@ -16,6 +16,11 @@ public abstract class GameFixture
 	protected GameFixture()
 	{
 		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "test-" + System.Guid.NewGuid() + ".prefs");
+		// The input a former test left is not this game's.
+		foreach (var field in typeof(InputPool).GetFields())
+		{
+			field.SetValue(null, System.Activator.CreateInstance(field.FieldType));
+		}
 		log = host.Build();
 	}
 

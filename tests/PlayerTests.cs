@@ -8,7 +8,6 @@ public class PlayerTests : GameFixture
 
 	public PlayerTests()
 	{
-		InputPool.buttonShootPressing = InputPool.buttonShootClicked = InputPool.buttonOnHorse = InputPool.buttonHorseSprint = InputPool.IsTouchingRock = false;
 		Run("wait 1");
 		ctrl = GameCtrl.GetInstance().m_pCtrlPlayer;
 	}
