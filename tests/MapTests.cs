@@ -87,9 +87,8 @@ public class MapTests : GameFixture
 		Assert.Contains("[hint] " + MyString.NotSupport, log);
 		Assert.True(Find("UI_Map").active);
 
-		// The shop is written elsewhere: until it is merged, opening it ends in its NotImplementedException.
-		log = host.Run("tap UI_Map/buttonStore");
-		Assert.True(log.Contains("NotImplementedException") || Find("UI_Shop").active);
+		Run("tap UI_Map/buttonStore");
+		Assert.Equal("CLOTHES", Find<UILabel>("UI_Shop/uiEquipmentList/lTypeName").text);
 		Assert.False(Find("UI_Map").active);
 	}
 

@@ -10,12 +10,10 @@ public class MissionTests : GameFixture
 		return "msg UMM_MissionRelate_Show UIMissionRelatePara(MissionAccept,PlayingUI," + type + "," + id + ")";
 	}
 
-	// Dies in the mission. The ad rotation is kept at its start, so the offer window (not in this code base) stays shut.
+	// Dies in the mission.
 	void Fail()
 	{
-		UI_MissionFailed.MissionFailedTimesForAds = 0;
 		Run(Die, "wait 3");
-		UI_MissionFailed.MissionFailedTimesForAds = 0;
 	}
 
 	[Fact]
@@ -95,14 +93,12 @@ public class MissionTests : GameFixture
 		Assert.True(MissionCtrl.IsInMission());
 		Assert.Equal(100, MyPlayerLoader.GetMyPlayerRealtimeData().current_blood);
 
-		// The shop is not in this code base: its message fails on its param; its back shows the window again.
+		// The shop opened from here returns here.
 		Fail();
-		log = host.Run("tap uiMFailed/buttonStore");
-		Assert.True(log.Contains("at ShopParam..ctor") || MonoInstance<UI_Shop>.instance.gameObject.active);
+		Run("tap uiMFailed/buttonStore");
+		Assert.True(MonoInstance<UI_Shop>.instance.gameObject.active);
 		Assert.False(Find("uiMFailed").active);
-		UIMissionRelatePara para = new UIMissionRelatePara(MissionRelateWindows.MissionFailed_RetryContinue, UIWindows.PlayingUI);
-		para.IsShopCallMe = true;
-		UI_Manage.GetInstance().HandleMessage(UI_Manage_Message.UMM_MissionRelate_Show, para);
+		Run("tap uiBackMoneyBlood/buttonBack");
 		Run("wait 1");
 		Assert.True(Find("uiMFailed").active);
 	}

@@ -57,6 +57,8 @@ public class PlayingUITests : GameFixture
 		Assert.Equal(2, Regex.Matches(log, MyString.NotSupport).Count);
 		NGUITools.Click(Find("UI_PlayingUI/buttonHorse"));
 		Assert.True(InputPool.buttonOnHorse);
+		Run("wait 0.2", "tap buttonStore");
+		Assert.True(On("UI_Shop"));
 	}
 
 	[Fact]
