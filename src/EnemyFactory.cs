@@ -53,7 +53,6 @@ public class EnemyFactory
 
 	public void DeletePlayerBase(PlayerBase player)
 	{
-		m_lActiveList.Remove(player);
 		GetEnemyBloods().DestroyBloodPrefab(player.m_dPlayer.UpperArm);
 		GameObject.Destroy(player.m_dPlayer.gameObject);
 	}

@@ -113,6 +113,8 @@ public class GameCtrl : MonoBehaviour
 	void Update()
 	{
 		GameCtrlData.updateTime = Time.deltaTime;
+		// The enemies killed or removed last frame leave the active ones here, not while an attack walks the list.
+		GetEnermyActiveList().RemoveAll(enemy => enemy.m_dPlayer == null || enemy.m_dPlayerBaseData.m_dProperty.m_dCurrentBlood <= 0);
 		m_pCtrlPlayer.MyUpdate();
 	}
 
@@ -133,9 +135,14 @@ public class GameCtrl : MonoBehaviour
 		}
 		m_pCtrlPlayer.DisableMyHorse();
 	}
+	/// <summary>
+	/// Loads the scene, where the level starts anew as in Start: the old scene's HUD goes and the HUD shows by the new scene's rules.
+	/// </summary>
 	public void Quit(GameScenes scene, SceneState state)
 	{
 		GameSceneCtrl.LoadScene(scene, state);
+		UI_Manage.GetInstance().uiPlayingUICreator.Hide(null);
+		UI_Manage.GetInstance().uiPlayingUICreator.Show(null);
 	}
 	/// <summary>
 	/// Gives back the time scale from before the matching SetTimeScale, so a window opened over
@@ -151,7 +158,7 @@ public class GameCtrl : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The HUD's sprint button is there only on the horse.
+	/// The HUD's sprint button is there only on the horse, and its attack buttons follow the horse's rules.
 	/// </summary>
 	public void SetIsOnHorse(bool onHorse)
 	{
@@ -159,6 +166,7 @@ public class GameCtrl : MonoBehaviour
 		if(MonoInstance<UI_PlayingUI>.instance != null)
 		{
 			MonoInstance<UI_PlayingUI>.instance.SetHorseSprintEnable(onHorse);
+			MonoInstance<UI_PlayingUI>.instance.CheckShootAndReloadButton();
 		}
 	}
 	public static void SetTimeScale(float scale)

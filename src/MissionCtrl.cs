@@ -237,6 +237,15 @@ public class MissionCtrl
 	}
 	
 	/// <summary>
+	/// The mission's time has run out: it has failed, and the failed window offers only a retry.
+	/// </summary>
+	public void MissionTimeOut()
+	{
+		UI_Manage.GetInstance().HandleMessage(UI_Manage_Message.UMM_MissionRelate_Show,
+			new UIMissionRelatePara(MissionRelateWindows.MissionFailed_Retry, UIWindows.PlayingUI, missionType, missionID));
+	}
+	
+	/// <summary>
 	/// The player shot or stabbed at pos: the townsfolk near it would take fright. There are no
 	/// townsfolk in this code base, and the mission enemies stand their ground.
 	/// </summary>

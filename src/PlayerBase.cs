@@ -36,8 +36,7 @@ public class PlayerBase
 	}
 
 	/// <summary>
-	/// Takes the damage, which its health bar shows; at no blood it dies: the die clip plays, its boxes take no more shots and it
-	/// leaves the active enemies, so a kill is counted once.
+	/// Takes the damage, which its health bar shows; at no blood it dies: the die clip plays and its boxes take no more shots.
 	/// </summary>
 	public void BeHit(int blood, ColliderBodyParts part)
 	{
@@ -56,7 +55,6 @@ public class PlayerBase
 			{
 				body.GetComponent<BoxCollider>().enabled = false;
 			}
-			GameCtrl.GetInstance().GetEnermyActiveList().Remove(this);
 		}
 	}
 }

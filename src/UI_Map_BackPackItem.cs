@@ -49,6 +49,7 @@ public class UI_Map_BackPackItem : MonoBehaviour
 		}
 		
 		UI_Manage.GetInstance().uiCommon.uiBackMoneyBlood.UpdateBlood();
+		UI_Manage.GetInstance().uiPlayingUICreator.CheckBloodHints();
 		parent.UpdateState();
 	}
 }

@@ -414,6 +414,10 @@ public class UI_PlayingUI : MonoInstance<UI_PlayingUI>, UIBase
             case UICommonButtons.MiniMapPack:
 				AudioController.GetInstance().ClearMusic(AudioName.env);
 				AudioController.GetInstance().PlaySound(AudioName.music_main, 1);
+                // The map takes the HUD's buttons and joystick, which its back gives back.
+                DisableButtons();
+                UI_Manage.GetInstance().uiCommon.Hide(UICommonType.MyJoystick);
+                UI_Manage.GetInstance().uiCommon.Hide(UICommonType.UICamerRotate);
                 UI_Manage.GetInstance().HandleMessage(UI_Manage_Message.UMM_Map_Show, UIWindows.PlayingUI);
                 // This mirrors the store branch. The map click advances the tutorial only until
                 // its map step is finished, and after that it only hides the tutorial text.

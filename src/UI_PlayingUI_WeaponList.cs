@@ -22,7 +22,7 @@ public class UI_PlayingUI_WeaponList : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Shows the icons of the weapons now carried; gun icons are at kind id / 11, knives after the 6 guns.
+	/// Shows the icons of the weapons now carried; gun icons are at kind id / 11, knives after all the gun kinds.
 	/// </summary>
 	public void InitItems()
 	{
@@ -33,7 +33,7 @@ public class UI_PlayingUI_WeaponList : MonoBehaviour
 		if (data.long_gun_ID >= 0) {
 			spriteLongGun.spriteName = MyString.UIPlayingWeaponName[data.long_gun_ID / 11];
 		}
-		spriteKnife.spriteName = MyString.UIPlayingWeaponName[6 + data.knife_ID];
+		spriteKnife.spriteName = MyString.UIPlayingWeaponName[GunLoader.GetGunKindIDs().Count + data.knife_ID];
 	}
 
 	private void ButtonOnClicked(GameObject button)

@@ -21,10 +21,21 @@ public class UI_TimeLeft : MonoBehaviour
 		gameObject.SetActiveRecursively(false);
 	}
 
+	/// <summary>
+	/// When the time runs out, the mission in play has failed.
+	/// </summary>
 	void Update()
 	{
+		if (timeLeft <= 0f)
+		{
+			return;
+		}
 		timeLeft = Mathf.Max(0f, timeLeft - Time.deltaTime);
 		UpdateLabel();
+		if (timeLeft <= 0f && MissionCtrl.IsInMission())
+		{
+			MissionCtrl.GetInstance().MissionTimeOut();
+		}
 	}
 
 	void UpdateLabel()

@@ -70,6 +70,18 @@ public class MapTests : GameFixture
 	}
 
 	[Fact]
+	public void FromTheHudTheMapTakesItsButtonsAndAPotionRefreshesItsOffer()
+	{
+		Run("call GameCtrl.m_pCtrlPlayer SubPlayerBlood 50 Vector3(0,0,5)");
+		Assert.True(Find("uiBloodAddCtrl/buttonMinBlood").active);
+		Run("tap uiMiniMapCtrl/buttonPack");
+		Assert.False(Find<UIButton>("buttonShoot").isEnabled || Find("uiJoystick").active);
+		Run("tap uiMapList0/objectButtonUse", "tap uiBackMoneyBlood/buttonBack");
+		Assert.False(Find("uiBloodAddCtrl").active);
+		Assert.True(Find<UIButton>("buttonShoot").isEnabled && Find("uiJoystick").active);
+	}
+
+	[Fact]
 	public void StoreButtonLeavesForTheShopOrHintsOnAWeakPhoneAndPlusOpensTheStore()
 	{
 		Run("msg UMM_Map_Show PlayingUI", "tap buttonGemAdd");

@@ -53,6 +53,25 @@ public class MissionTests : GameFixture
 	}
 
 	[Fact]
+	public void HeldKnifeKillsEachEnemyInReachAndEndsTheMission()
+	{
+		Run(Accept("Branch", 1), "tap buttonAccept", "tap uiWeaponList/buttonKnife");
+		foreach (string walk in new[] { "wait 2", "wait 0.5" })
+		{
+			Run("press uiJoystick", "drag uiJoystick 0 100", walk, "release uiJoystick", "press buttonShoot", "wait 6", "release buttonShoot");
+		}
+		Assert.Equal(MyString.SpecMisFinishedUIname, Find<UISprite>("uiMSuccess/spriteExtra1").spriteName);
+	}
+
+	[Fact]
+	public void TimedMissionFailsWhenItsTimeRunsOutWithRetryOnly()
+	{
+		Run(Accept("Branch", 1), "tap buttonAccept", "wait 150");
+		Assert.True(Find("uiMFailed/objectRetry").active);
+		Assert.False(Find("uiMFailed/objectRetryContinue").active);
+	}
+
+	[Fact]
 	public void FailedWindowRevivesRetriesAndOpensStoreOrShop()
 	{
 		const string Continue = "tap uiMFailed/objectRetryContinue/buttonContinue";

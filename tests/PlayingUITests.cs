@@ -25,12 +25,19 @@ public class PlayingUITests : GameFixture
 	public void LevelStartsOnHudThatFollowsSceneAndWeapon()
 	{
 		Assert.True(On("buttonShoot") && !On("objectHorseSprint") && Text("labelBullets") == "6/60");
+		Assert.Equal("Icon_Bowie", Find<UISprite>("spriteKnife").spriteName);
 		Run("tap buttonKnife");
 		Assert.True(Find<UISprite>("spriteShoot").spriteName == "BT_gongJiGongJi" && !On("uiBulletCtrl") && !On("AimCenterUI"));
-		Run("call GameCtrl SetIsOnHorse true", C + "CheckShootAndReloadButton");
+		// Mounting and dismounting apply the horse's rules to the attack buttons.
+		Run("call GameCtrl SetIsOnHorse true");
 		Assert.True(On("objectHorseSprint") && !On("ObjectShootAndReload"));
-		Run("call GameCtrl SetIsOnHorse false", "call GameCtrl Quit Bar ForFighting", C + "Show null", "call GameCtrl Quit NoviceVillage ForFighting");
-		Assert.False(On("ObjectShootAndReload") || On("UI_PlayingUI/buttonHorse"));
+		Run("call GameCtrl SetIsOnHorse false", "tap buttonPistol");
+		Assert.True(On("buttonShoot") && On("AimCenterUI"));
+		// A scene's door starts the level there by its rules.
+		Run("call GameCtrl Quit Bar ForFighting");
+		Assert.False(On("ObjectShootAndReload") || On("UI_PlayingUI/buttonHorse") || On("AimCenterUI"));
+		Run("call GameCtrl Quit NoviceVillage ForFighting");
+		Assert.True(On("buttonShoot") && On("UI_PlayingUI/buttonHorse") && On("AimCenterUI"));
 	}
 
 	[Fact]
@@ -66,7 +73,7 @@ public class PlayingUITests : GameFixture
 	{
 		Run(U + "SetUIFollowTarget ColliderParam(SceneInOut_Mine,null) null null", U + "SetUIFollowActive true", "tap buttonFollow");
 		Assert.True(Find<UIButton>("buttonFollow").normalSprite == "BTGame_GoInCave" && log.Contains("[scene] load Mine"));
-		Run("call GameCtrl Quit NoviceVillage ForFighting", U + "SetUIFollowTarget ColliderParam(TwentyOne,null) null null", "tap buttonFollow");
+		Run("call GameCtrl Quit NoviceVillage ForFighting", U + "SetUIFollowTarget ColliderParam(TwentyOne,null) null null", U + "SetUIFollowActive true", "tap buttonFollow");
 		Assert.True(Find<UISprite>("uiFollow/spriteButton").spriteName == "BTGame_TwentyOne" && On("uiTwentyOneEnter"));
 	}
 
