@@ -162,6 +162,21 @@ public class GameHost
 		bottle.layer = 12;
 		bottle.transform.position = new Vector3(0f, 1.2f, 20f);
 		Engine.AddToScene(bottle);
+
+		// Shoot practice and quick draw (their windows are not here): the practice spot right of the start, facing a
+		// target on the practice layer (GameCtrl.ShootTargetLayer) 10 m ahead; the quick-draw start left of it, facing east.
+		var practice = PrefabBuilder.Build(Type("ShootPracticePosCtrl"), "ShootPracticePos");
+		practice.transform.position = new Vector3(20f, 0f, 0f);
+		Engine.AddToScene(practice);
+		var target = PrefabBuilder.Build(Type("ShootTargetCollider"), "ShootTarget0");
+		target.AddComponent<BoxCollider>().size = new Vector3(1f, 1f, 0.2f);
+		target.layer = 13;
+		target.transform.position = new Vector3(20f, 1.2f, 10f);
+		Engine.AddToScene(target);
+		var quickDraw = PrefabBuilder.Build(Type("QuickDrawPosCtrl"), "QuickDrawPos");
+		quickDraw.transform.position = new Vector3(-20f, 0f, 0f);
+		quickDraw.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
+		Engine.AddToScene(quickDraw);
 	}
 
 	static void Spawn(string typeName, string name)

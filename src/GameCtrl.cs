@@ -77,8 +77,24 @@ public class GameCtrl : MonoBehaviour
 	{
 		ChangedWeapon(id, isGun);
 	}
-	public void GenereQdGun() { throw new System.NotImplementedException(); }
-	public void GenereSpGun() { throw new System.NotImplementedException(); }
+	/// <summary>
+	/// The player, who has no right-hand gun, gets one of the kind in hand, at his right foot for the quick draw.
+	/// </summary>
+	public void GenereQdGun()
+	{
+		myPlayer.gunR = new GameObject("Gun" + MyPlayerLoader.GetMyPlayerRealtimeData().gun_kind_ID);
+		myPlayer.gunR.transform.parent = myPlayer.transform;
+		myPlayer.SetGunMount(Player.GunMountPos.RightFoot);
+	}
+	/// <summary>
+	/// The player, who has no right-hand gun, gets one of the kind in hand, in his right hand for the shoot practice.
+	/// </summary>
+	public void GenereSpGun()
+	{
+		myPlayer.gunR = new GameObject("Gun" + MyPlayerLoader.GetMyPlayerRealtimeData().gun_kind_ID);
+		myPlayer.gunR.transform.parent = myPlayer.transform;
+		myPlayer.SetGunMount(Player.GunMountPos.RightHand);
+	}
 	public List<PlayerBase> GetEnermyActiveList()
 	{
 		return m_pEnemyFactory.GetActiveList();
@@ -166,5 +182,11 @@ public class GameCtrl : MonoBehaviour
 		timeScales.Push(Time.timeScale);
 		Time.timeScale = scale;
 	}
-	public void ShootPracticeGunHit(ShootTargetCollider col) { throw new System.NotImplementedException(); }
+	/// <summary>
+	/// A practice shot hit a target: one more in the combo.
+	/// </summary>
+	public void ShootPracticeGunHit(ShootTargetCollider col)
+	{
+		ShootPracticeCtrl.combo++;
+	}
 }

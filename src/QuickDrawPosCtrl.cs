@@ -1,7 +1,20 @@
 using UnityEngine;
 
-public class QuickDrawPosCtrl
+/// <summary>
+/// The scene's quick-draw ground; PlayerStartPos is where the player stands for the duel.
+/// </summary>
+public class QuickDrawPosCtrl : MonoBehaviour
 {
 	public Transform PlayerStartPos;
-	public static QuickDrawPosCtrl GetInstance() { throw new System.NotImplementedException(); }
+	private static QuickDrawPosCtrl instance;
+
+	public static QuickDrawPosCtrl GetInstance()
+	{
+		return instance;
+	}
+
+	void Awake()
+	{
+		instance = this;
+	}
 }

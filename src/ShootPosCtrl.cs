@@ -6,6 +6,8 @@ using UnityEngine;
 public class ShootPosCtrl : MonoBehaviour
 {
 	private static ShootPosCtrl instance;
+	// Where the body the enemies may shoot at, the player or his horse, stood at the last refresh.
+	private Vector3 canShootPos;
 
 	public static ShootPosCtrl GetInstance()
 	{
@@ -17,5 +19,8 @@ public class ShootPosCtrl : MonoBehaviour
 		instance = this;
 	}
 
-	public void UpdateCanShootPos(Vector3 pos) { throw new System.NotImplementedException(); }
+	public void UpdateCanShootPos(Vector3 pos)
+	{
+		canShootPos = pos;
+	}
 }

@@ -1,6 +1,17 @@
 using UnityEngine;
 
+/// <summary>
+/// The shoot practice's combo: the practice targets hit one after another.
+/// </summary>
 public static class ShootPracticeCtrl
 {
-	public static void ClearCombo() { throw new System.NotImplementedException(); }
+	public static int combo = 0;
+
+	/// <summary>
+	/// A practice shot missed the targets: the combo starts again.
+	/// </summary>
+	public static void ClearCombo()
+	{
+		combo = 0;
+	}
 }

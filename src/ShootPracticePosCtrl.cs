@@ -1,7 +1,24 @@
 using UnityEngine;
 
-public class ShootPracticePosCtrl
+/// <summary>
+/// The scene's shoot-practice spot: where the player stands, facing the targets, to practise.
+/// </summary>
+public class ShootPracticePosCtrl : MonoBehaviour
 {
-	public static ShootPracticePosCtrl GetInstance() { throw new System.NotImplementedException(); }
-	public Transform GetSpTransform() { throw new System.NotImplementedException(); }
+	private static ShootPracticePosCtrl instance;
+
+	public static ShootPracticePosCtrl GetInstance()
+	{
+		return instance;
+	}
+
+	void Awake()
+	{
+		instance = this;
+	}
+
+	public Transform GetSpTransform()
+	{
+		return transform;
+	}
 }

@@ -86,4 +86,14 @@ public class PlayerTests : GameFixture
 		Assert.Equal("100/100", Find<UILabel>("labelBlood").text);
 		Assert.Same(MyCtrlPlayerStates.PlayerOnFootState.Instance, ctrl.GetFSM().GetCurrentState());
 	}
+
+	[Fact]
+	public void PracticeShotsOnTheTargetMakeACombo()
+	{
+		Run("call GameCtrl.m_pCtrlPlayer InitPlayerShootPractice", "call GameCtrl.m_pCtrlPlayer GunShootPracticeTarget", "call GameCtrl.m_pCtrlPlayer GunShootPracticeTarget");
+		Assert.Equal(ShootPracticePosCtrl.GetInstance().GetSpTransform().position, ctrl.GetPosition());
+		Assert.Equal(2, ShootPracticeCtrl.combo);
+		Run("drag objectCameraRotate 300 0", "call GameCtrl.m_pCtrlPlayer GunShootPracticeTarget", "call GameCtrl.m_pCtrlPlayer RecoverPlayerShootPractice");
+		Assert.Equal(0, ShootPracticeCtrl.combo);
+	}
 }
