@@ -69,11 +69,10 @@ public class GameHost
 	{
 		// The level marks of the upgrade window: one up arrow per stat.
 		PrefabBuilder.SetListCount(Type("UI_Shop_Upgrade"), "spriteUps", 5);
-		// The VIP window (its code is not here) holds the daily reward popup UI_Shop_VipGet.
-		Spawn("UI_VipWindow", "UI_VipWindow");
-		// A row of the shop's list is a widget; its equipped mark is a sprite; its price, defence and bullet count sit in their holders.
+		// A row of the shop's list is a widget whose background drags the list; its equipped mark is a sprite; its price, defence and bullet count sit in their holders.
 		var item = PrefabBuilder.Build(Type("UI_Shop_EquipmentItem"), "ShopItem");
 		item.AddComponent<UIWidget>();
+		item.transform.Find("buttonBackground").gameObject.AddComponent<UIDragScrollView>();
 		item.transform.Find("objectEquiped").gameObject.AddComponent<UISprite>();
 		foreach (var path in new[] { "objectMoney/spriteGem", "objectMoney/spriteGold", "objectMoney/labelMoney", "objectMoney/labelFree", "objectDefence/labelDefence", "objectBulletNum/lBulletNum" })
 		{

@@ -26,6 +26,7 @@ public class UI_Manage : MonoBehaviour
 	public UI_TwentyOne_Creator uiTwentyOneCreator;
 	public UI_MissionRelate_Creator uiMissionRelateCreator;
 	public UI_ReplayMission_Creator uiReplayMissionCreator;
+	public UI_VipWindow_Creator uiVipWindowCreator;
 
 	private List<Action> escapeListeners = new List<Action>();
 
@@ -110,6 +111,9 @@ public class UI_Manage : MonoBehaviour
 			break;
 		case UI_Manage_Message.UMM_MissionRelate_Show:
 			uiMissionRelateCreator.Show(param);
+			break;
+		case UI_Manage_Message.UMM_VipWindow_Show:
+			uiVipWindowCreator.Show(param);
 			break;
 		default:
 			// The window of this message is not part of this code base.

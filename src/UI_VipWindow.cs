@@ -1,10 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// The part of the VIP window the shop's panels reach: the daily reward button, enabled while the
-/// saved VIP level has a reward and today's is not claimed; it shows UI_Shop_VipGet, which grants it.
+/// The part of the VIP window the shop's panels reach, shown by the shop's VIP button and closed by
+/// the back key: the daily reward button, enabled while the saved VIP level has a reward and today's
+/// is not claimed; it shows UI_Shop_VipGet, which grants it.
 /// </summary>
-public class UI_VipWindow : MonoBehaviour
+public class UI_VipWindow : MonoInstance<UI_VipWindow>
 {
 	public UI_Shop_VipGet uiVipGet;
 	public UIButton buttonGet;
@@ -12,8 +13,20 @@ public class UI_VipWindow : MonoBehaviour
 	void Start()
 	{
 		UIEventListener.Get(buttonGet.gameObject).onClick = ButtonOnClicked;
+	}
+
+	public void Show()
+	{
+		gameObject.SetActiveRecursively(true);
 		uiVipGet.Hide(true);
 		UpdateState();
+		UI_Manage.GetInstance().PushInputEscapeLisener(KeyEscapeClicked);
+	}
+
+	public void KeyEscapeClicked()
+	{
+		UI_Manage.GetInstance().PopInputEscapeLisener(KeyEscapeClicked);
+		gameObject.SetActiveRecursively(false);
 	}
 
 	public void UpdateState()

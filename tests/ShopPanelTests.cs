@@ -100,11 +100,12 @@ public class ShopPanelTests : GameFixture
 	}
 
 	[Fact]
-	public void VipRewardIsGrantedOnceADay()
+	public void VipButtonOpensTheWindowWhoseRewardIsGrantedOnceADay()
 	{
 		PlayerPrefs.SetInt("VipLevel", 2);
-		host.Build();
-		Run("tap UI_VipWindow/buttonGet");
+		Run("msg UMM_Shop_Show ShopParam(Weapon,UIMap)");
+		Assert.DoesNotContain(Engine.SceneObjects(), go => go.name == "UI_VipWindow");
+		Run("tap btVip", "tap UI_VipWindow/buttonGet");
 		Assert.Equal("Gun Part II", Text("uiVipGet/lItem1Name"));
 		Assert.Equal("x2", Text("uiVipGet/lItem2Num"));
 		Assert.Equal(5, GameDataSave.GunPart2);
@@ -115,5 +116,8 @@ public class ShopPanelTests : GameFixture
 		Assert.Contains("disabled", log);
 		Assert.False(Find("uiVipGet").active);
 		Assert.Equal(5, GameDataSave.GunPart2);
+		Run("back");
+		Assert.False(Find("UI_VipWindow").active);
+		Assert.True(Find("UI_Shop").active && Find<UIButton>("btVip").isEnabled);
 	}
 }

@@ -91,16 +91,32 @@ public class ShopTests : GameFixture
 	}
 
 	[Fact]
-	public void AdVipAndStoreButtons()
+	public void AdAndStoreButtons()
 	{
 		Run("msg UMM_Shop_Show ShopParam(Clothes,PlayingUI)");
 		Assert.Equal("UI_FREE", Find<UIButton>("btUnityAds").normalSprite);
-		Run("tap btUnityAds", "tap uiUnityAdsGet/buttonOk", "tap btVip", "tap buttonGoldAdd");
+		Run("tap btUnityAds", "tap uiUnityAdsGet/buttonOk", "tap buttonGoldAdd");
 		Assert.Equal(700, GameDataSave.Gold);
-		Assert.Contains("UMM_VipWindow_Show", log);
 		Assert.Equal("GOLDS", Find<UILabel>("UI_Store/labelName").text);
 		Run("msg UMM_Store_Hide", "tap uiBackMoneyBlood/buttonBack", "call UI_Shop UnityAdsPlayedSuccessed");
 		Assert.Equal(900, GameDataSave.Gold);
+	}
+
+	[Fact]
+	public void DraggingARowScrollsTheListToTheTutorialWeaponAndShortListsSpringBack()
+	{
+		GameDataSave.HasPlayedTutorial = false;
+		GameDataSave.TutorialStoreFinshed = false;
+		Run("msg UMM_Shop_Show ShopParam(Horse,PlayingUI)", "drag buttonBackground -300 0");
+		UIPanel panel = Find<UIPanel>("uiEquipmentList/uiScrollView");
+		Assert.Equal(300f, panel.clipOffset.x);
+		Run("release buttonBackground");
+		Assert.Equal(0f, panel.clipOffset.x);
+		Run("tap uiEquipmentList/buttonGun", "call UI_Shop SetTutorialStep Step_ScrollWeapon", "drag buttonBackground -1000 0");
+		Assert.DoesNotContain("WeaponlistKnifeReached", log);
+		Run("drag buttonBackground -1200 0", "drag buttonBackground -1200 0", "release buttonBackground");
+		Assert.Contains("WeaponlistKnifeReached", log);
+		Assert.Equal(2200f, panel.clipOffset.x);
 	}
 
 	[Fact]

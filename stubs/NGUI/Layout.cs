@@ -1,4 +1,4 @@
-// Stand-in for NGUI's layout helpers: UIGrid, UIScrollView, SpringPanel, UICenterOnChild; each does its job at once, without animation.
+// Stand-in for NGUI's layout helpers: UIGrid, UIScrollView, UIDragScrollView, SpringPanel, UICenterOnChild; each does its job at once, without animation.
 using UnityEngine;
 
 /// <summary>Lays active children out in rows (Horizontal) or columns (Vertical), cellWidth by cellHeight, at Start and on Reposition.</summary>
@@ -71,6 +71,29 @@ public class UIScrollView : MonoBehaviour
 
 	public UIPanel panel { get { return GetComponent<UIPanel>(); } }
 
+	bool dragged;
+
+	/// <summary>While enabled, the view moves by the drag and its panel's clip offset against it, so the content follows the finger.</summary>
+	public void Drag(Vector2 delta)
+	{
+		if (enabled)
+		{
+			transform.localPosition += (Vector3)delta;
+			panel.clipOffset -= delta;
+			dragged = true;
+		}
+	}
+
+	/// <summary>The release of a drag calls onDragFinished.</summary>
+	public void Press(bool pressed)
+	{
+		if (!pressed && dragged && onDragFinished != null)
+		{
+			onDragFinished();
+		}
+		dragged = false;
+	}
+
 	/// <summary>Back to the start: the view at its origin, the clip offset at zero.</summary>
 	public void ResetPosition()
 	{
@@ -79,6 +102,20 @@ public class UIScrollView : MonoBehaviour
 		{
 			panel.clipOffset = Vector2.zero;
 		}
+	}
+}
+
+/// <summary>Sits on what covers a row of a scroll view's list: drags over it and their release go to the scroll view above.</summary>
+public class UIDragScrollView : MonoBehaviour
+{
+	void OnDrag(Vector2 delta)
+	{
+		GetComponentInParent<UIScrollView>().Drag(delta);
+	}
+
+	void OnPress(bool pressed)
+	{
+		GetComponentInParent<UIScrollView>().Press(pressed);
 	}
 }
 
