@@ -405,11 +405,10 @@ public void SubPlayerBlood(int subBlood,Vector3 ememyPos)
 
 private void PlaySubBloodEffect(Vector3 enemyPos,Vector3 myPos,Vector3 camPos)
 {
-	// Shares the shoot-position timer as a gate for the hurt sound, so within one period only the
-	// first hit plays audio.
-	if(m_dMyCtrlPlayerData.m_tTimeUpdateShootPos.IsTimeEnd())
+	// The hurt sound has its own 2 s gate, so within one period only the first hit plays audio.
+	if(m_dMyCtrlPlayerData.m_tTimeHurtSound.IsTimeEnd())
 	{
-		m_dMyCtrlPlayerData.m_tTimeUpdateShootPos.ReEnableRegulator();
+		m_dMyCtrlPlayerData.m_tTimeHurtSound.ReEnableRegulator();
 		AudioController.GetInstance().PlaySound(AudioName.player_hit,1f);
 	}
 	enemyPos.y 	= 0;
@@ -1323,10 +1322,11 @@ public GetOnHorseType JudgePlayerGetOffHorseType()
 		leftPos.y = 0;
 		float distance_left = (left - leftPos).magnitude;
 		float distance_right = 100000f;
-		// The right point is compared in 3D because its y is not zeroed, while the left distance
-		// uses XZ only.
+		// Both points are compared on XZ only.
 		if(MathfVec.SampleNavMesh(right,GameCtrl.NavMeshAllMask,ref rightPos))
 		{
+			right.y = 0;
+			rightPos.y = 0;
 			distance_right = (right - rightPos).magnitude;
 		}
 		if(distance_left > .1f && distance_right < distance_left)

@@ -14,6 +14,8 @@ public class MyCtrlPlayerData
 		m_tTimeRegulator = new FlexibleTimeRegulator();
 		m_tTimeUpdateShootPos = new FlexibleTimeRegulator();
 		m_tTimeUpdateShootPos.ResetPeriodTime(2f);
+		m_tTimeHurtSound = new FlexibleTimeRegulator();
+		m_tTimeHurtSound.ResetPeriodTime(2f);
 		m_tTimeWeapon = new FlexibleTimeRegulator();
 	}
 	public MyCtrlPlayerStates.GetOffHorseStates currentGetOffHorseStates;
@@ -25,6 +27,7 @@ public class MyCtrlPlayerData
 	public FlexibleTimeRegulator m_tTimeAimLoseTime;
 	public FlexibleTimeRegulator m_tTimeRegulator;
 	public FlexibleTimeRegulator m_tTimeUpdateShootPos;
+	public FlexibleTimeRegulator m_tTimeHurtSound;
 	// The wait after a shot, a knife attack or the start of a reload.
 	public FlexibleTimeRegulator m_tTimeWeapon;
 	public bool isReloading;

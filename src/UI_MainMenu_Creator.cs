@@ -21,11 +21,11 @@ public class UI_MainMenu_Creator : MonoBehaviour
 
 	/// <summary>
 	/// A day can be claimed, as UI_SevenDaily_Item.UpdateState tells, unless the stored day is
-	/// today's server day.
+	/// today's server day (0 offline); after a first claim made offline, day two still can.
 	/// </summary>
 	public void UpdateSevenBonusPoint()
 	{
 		int nowDay = MathfVec.ServeTimeReady() ? MathfVec.GetServeDayTime() : 0;
-		spriteSevenBonusPoint.gameObject.SetActiveRecursively(GameDataSave.DailuBonusRewardDay <= 0 || GameDataSave.DailuBonusRewardDay != nowDay);
+		spriteSevenBonusPoint.gameObject.SetActiveRecursively((GameDataSave.DailuBonusRewardDay == 0 && GameDataSave.DailuBonusHasRewardDays == 1) || GameDataSave.DailuBonusRewardDay != nowDay);
 	}
 }

@@ -121,20 +121,20 @@ public class UI_Setting : MonoInstance<UI_Setting>, UIBase
 	
 	public void EnableButtons()
 	{
-		buttonBack.enabled = true;
-		buttonMusic.enabled = true;
-		buttonSound.enabled = true;
-		buttonNotification.enabled = true;
-		buttonCredit.enabled = true;
+		buttonBack.isEnabled = true;
+		buttonMusic.isEnabled = true;
+		buttonSound.isEnabled = true;
+		buttonNotification.isEnabled = true;
+		buttonCredit.isEnabled = true;
 	}
 	
 	public void DisableButtons()
 	{
-		buttonBack.enabled = false;
-		buttonMusic.enabled = false;
-		buttonSound.enabled = false;
-		buttonNotification.enabled = false;
-		buttonCredit.enabled = false;
+		buttonBack.isEnabled = false;
+		buttonMusic.isEnabled = false;
+		buttonSound.isEnabled = false;
+		buttonNotification.isEnabled = false;
+		buttonCredit.isEnabled = false;
 	}
 	
 	public void KeyEscapeClicked()

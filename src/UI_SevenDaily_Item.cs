@@ -70,7 +70,9 @@ public class UI_SevenDaily_Item : MonoBehaviour
 				daliyState = DailyBonusState.NotClaim_First;
 			}
 		}
-		else if (GameDataSave.DailuBonusRewardDay == 0)
+		// A first claim made offline leaves day two claimable. Later offline claims go by the
+		// claim count like any other stored day.
+		else if (GameDataSave.DailuBonusRewardDay == 0 && GameDataSave.DailuBonusHasRewardDays == 1)
 		{
 			if (index == 0) {
 				daliyState = DailyBonusState.Claimed_First;

@@ -133,6 +133,7 @@ public class UI_Shop_BoxInfo : MonoBehaviour
 		}
 		
 		BoxDropOriData boxDrop=BoxDropLoader.GetBoxDropOriData(BoxItemStart+0);
+		objectItems1.SetActiveRecursively(true);
 		switch(VeryRareBoxID)
 		{
 			case 0:
@@ -153,6 +154,7 @@ public class UI_Shop_BoxInfo : MonoBehaviour
 		}
 		
 		boxDrop=BoxDropLoader.GetBoxDropOriData(BoxItemStart+1);
+		objectItems2.SetActiveRecursively(true);
 		switch(RareBoxID)
 		{
 			case 0:
@@ -173,6 +175,7 @@ public class UI_Shop_BoxInfo : MonoBehaviour
 		}
 		
 		boxDrop=BoxDropLoader.GetBoxDropOriData(BoxItemStart+2);
+		objectItems3.SetActiveRecursively(true);
 		switch(UncommonBoxID)
 		{
 			case 0:
@@ -193,6 +196,7 @@ public class UI_Shop_BoxInfo : MonoBehaviour
 		}
 		
 		boxDrop=BoxDropLoader.GetBoxDropOriData(BoxItemStart+3);
+		objectItems4.SetActiveRecursively(true);
 		switch(CommonBoxID)
 		{
 			case 0:

@@ -96,7 +96,7 @@ public class UI_Shop_EquipmentItem : MonoBehaviour {
         buttonBuy.enabled = false;
         buttonOpen.enabled = false;
         buttonBackground.enabled = false;
-        buttonEquip.enabled = true;
+        buttonEquip.enabled = false;
     }
 
     /// <summary>

@@ -104,15 +104,19 @@ public class UI_Shop_VipGet : MonoBehaviour
         MissionCtrl.AddPlayerGoods(goodsOri.dropGoodsType, values[0]);
         //>>
 
-        //<< line 2
-        goodsOri = GoodsLoader.GetGoodsOriData(ids[1]);
-        sItem2.spriteName = MyString.GetDropItemUIName(goodsOri.dropGoodsType);
-        sItem2.MakePixelPerfect();
+        //<< line 2, shown as x0 when the level has one row
+        lItem2Num.text = "x0";
+        if (ids.Count > 1)
+        {
+            goodsOri = GoodsLoader.GetGoodsOriData(ids[1]);
+            sItem2.spriteName = MyString.GetDropItemUIName(goodsOri.dropGoodsType);
+            sItem2.MakePixelPerfect();
 
-        lItem2Num.text = "x" + values[1].ToString();
-        lItem2Name.text = goodsOri.name;
+            lItem2Num.text = "x" + values[1].ToString();
+            lItem2Name.text = goodsOri.name;
 
-        MissionCtrl.AddPlayerGoods(goodsOri.dropGoodsType, values[1]);
+            MissionCtrl.AddPlayerGoods(goodsOri.dropGoodsType, values[1]);
+        }
         //>>
 
         GameDataSave.VipRewardDay = MathfVec.GetServeDayTime();

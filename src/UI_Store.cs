@@ -84,13 +84,13 @@ public class UI_Store : MonoInstance<UI_Store>, UIBase
 	//开启监听按键功能
 	public void EnableButtons()
 	{
-		this.buttonBack.enabled = true;
+		this.buttonBack.isEnabled = true;
 	}
 
 	//关闭监听按键功能
 	public void DisableButtons()
 	{
-		this.buttonBack.enabled = false;
+		this.buttonBack.isEnabled = false;
 	}
 
 	//安卓返回键点击回调

@@ -23,5 +23,12 @@ public class SevenDailyTests : GameFixture
 		Assert.Equal(3500, GameDataSave.Gold);
 		Assert.True(Find("itemsList6/Rewarded").active);
 		Assert.False(Find("uiMainMenuCreator/spriteSevenBonusPoint").active);
+
+		// A claim stored offline (day 0) after three claims leaves day four next, not day two.
+		GameDataSave.DailuBonusRewardDay = 0;
+		GameDataSave.DailuBonusHasRewardDays = 3;
+		Run("back", "msg UMM_SevenDaily_Show");
+		Assert.False(Find("itemsList1/buttonClaim").active);
+		Assert.True(Find("itemsList2/Rewarded").active && Find("itemsList3/buttonClaim").active);
 	}
 }

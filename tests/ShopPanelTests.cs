@@ -119,5 +119,21 @@ public class ShopPanelTests : GameFixture
 		Run("back");
 		Assert.False(Find("UI_VipWindow").active);
 		Assert.True(Find("UI_Shop").active && Find<UIButton>("btVip").isEnabled);
+
+		// A level with one reward row grants it and still records the day.
+		var rows = DataTable<VipDailyBonusOriData>.Load("VipDailyBonus").ids;
+		rows.Remove(5);
+		try
+		{
+			PlayerPrefs.SetInt("VipLevel", 3);
+			GameDataSave.VipRewardDay = 0;
+			Run("tap btVip", "tap UI_VipWindow/buttonGet");
+			Assert.Equal("x0", Text("uiVipGet/lItem2Num"));
+			Assert.Equal(MathfVec.GetServeDayTime(), GameDataSave.VipRewardDay);
+		}
+		finally
+		{
+			rows.Insert(5, 5);
+		}
 	}
 }
