@@ -51,7 +51,8 @@ public class UI_SevenDaily_Item : MonoBehaviour
 	{
 		int nowDay = 0;
 		
-		// Without server time nowDay is 0, so a stored day of 0 matches neither real day.
+		// Without server time nowDay is 0, so a later claim stored offline (day 0) reads as today's
+		// while still offline, and as an earlier day once a real day is known.
 		if (MathfVec.ServeTimeReady()) {
 			nowDay = MathfVec.GetServeDayTime();
 		}
