@@ -176,8 +176,8 @@ public bool GetOffHorseAnmationFinished(float time,GetOnHorseType getOnHorseType
 			
 public void PlayPlayHorseTurnAni(bool withGun)
 {
-	AnimationType ani_player_1 = myHorse.animationCtrl.GetCurrentAnimationTypeLayer1();
-	AnimationType ani_player_2 = ctrlPlayer.animationCtrl.GetCurrentAnimationTypeLayer1();
+	AnimationType ani_horse = myHorse.animationCtrl.GetCurrentAnimationTypeLayer1();
+	AnimationType ani_player = ctrlPlayer.animationCtrl.GetCurrentAnimationTypeLayer1();
 	
 	// 动画播放
 	if(myHorse.HorseNeedPlayRotateAni())
@@ -187,11 +187,11 @@ public void PlayPlayHorseTurnAni(bool withGun)
 			float angle_horse = myHorse.GetHorseAniRotateAngle();
 			if( angle_horse < - ParamData.ShouldRotateAngleRunning )
 			{
-				if(ani_player_1 != AnimationType.horseTurnLeftHead_horse)
+				if(ani_horse != AnimationType.horseTurnLeftHead_horse)
 				{
 					myHorse.animationCtrl.PlayAnimation(1f,crossTime,AnimationType.horseTurnLeftHead_horse,false);
 				}
-				if(!withGun && ani_player_2 != AnimationType.horseTurnLeft)
+				if(!withGun && ani_player != AnimationType.horseTurnLeft)
 				{
 					ctrlPlayer.animationCtrl.PlayAnimation(1,crossTime,AnimationType.horseTurnLeft,false);
 					myHorse.bridgeRenderer.SetTransform(ctrlPlayer.LHandBride,myHorse.LBrideTransform);
@@ -199,11 +199,11 @@ public void PlayPlayHorseTurnAni(bool withGun)
 			}
 			else if( angle_horse > ParamData.ShouldRotateAngleRunning)
 			{
-				if(ani_player_1 != AnimationType.horseTurnRightHead_horse)
+				if(ani_horse != AnimationType.horseTurnRightHead_horse)
 				{
 					myHorse.animationCtrl.PlayAnimation(1f,crossTime,AnimationType.horseTurnRightHead_horse,false);
 				}
-				if(!withGun && ani_player_2 != AnimationType.horseTurnRight)
+				if(!withGun && ani_player != AnimationType.horseTurnRight)
 				{
 					ctrlPlayer.animationCtrl.PlayAnimation(1,crossTime,AnimationType.horseTurnRight,false);
 					myHorse.bridgeRenderer.SetTransform(ctrlPlayer.RHandBride,myHorse.RBrideTransform);
@@ -215,11 +215,11 @@ public void PlayPlayHorseTurnAni(bool withGun)
 			float angle_horse = myHorse.GetHorseAniRotateAngle();
 			if( angle_horse < - ParamData.ShouldRotateAngleNotRun )
 			{
-				if(ani_player_1 != AnimationType.horseTurnLeft_horse_idle)
+				if(ani_horse != AnimationType.horseTurnLeft_horse_idle)
 				{
 					myHorse.animationCtrl.PlayAnimation(1f,crossTime,AnimationType.horseTurnLeft_horse_idle,false);
 				}
-				if(!withGun && ani_player_2 != AnimationType.horseTurnLeft_idle)
+				if(!withGun && ani_player != AnimationType.horseTurnLeft_idle)
 				{
 					ctrlPlayer.animationCtrl.PlayAnimation(1,crossTime,AnimationType.horseTurnLeft_idle,false);
 					myHorse.bridgeRenderer.SetTransform(ctrlPlayer.LHandBride,myHorse.LBrideTransform);
@@ -227,11 +227,11 @@ public void PlayPlayHorseTurnAni(bool withGun)
 			}
 			else if( angle_horse > ParamData.ShouldRotateAngleNotRun)
 			{
-				if(ani_player_1 != AnimationType.horseTurnRight_horse_idle)
+				if(ani_horse != AnimationType.horseTurnRight_horse_idle)
 				{
 					myHorse.animationCtrl.PlayAnimation(1f,crossTime,AnimationType.horseTurnRight_horse_idle,false);
 				}
-				if(!withGun && ani_player_2 != AnimationType.horseTurnRight_idle)
+				if(!withGun && ani_player != AnimationType.horseTurnRight_idle)
 				{
 					ctrlPlayer.animationCtrl.PlayAnimation(1,crossTime,AnimationType.horseTurnRight_idle,false);
 					myHorse.bridgeRenderer.SetTransform(ctrlPlayer.RHandBride,myHorse.RBrideTransform);
@@ -241,12 +241,12 @@ public void PlayPlayHorseTurnAni(bool withGun)
 	}
 	else
 	{
-		if(ani_player_1 == AnimationType.horseTurnLeftHead_horse 
-		   || ani_player_1 == AnimationType.horseTurnRightHead_horse)
+		if(ani_horse == AnimationType.horseTurnLeftHead_horse 
+		   || ani_horse == AnimationType.horseTurnRightHead_horse)
 		{
 			// Return-to-idle after a turn waits until the turn clip reaches 90%, unless the horse
 			// is moving. The rider's clip is left alone while a gun is out.
-			if(myHorse.IsMoving() || myHorse.animationCtrl.IsAnimationFinish(ani_player_1,0.9f))
+			if(myHorse.IsMoving() || myHorse.animationCtrl.IsAnimationFinish(ani_horse,0.9f))
 			{
 				myHorse.animationCtrl.PlayAnimation(1f,AnimationType.IdleForTransitionHead_horse,false);
 				if(!withGun)
@@ -255,10 +255,10 @@ public void PlayPlayHorseTurnAni(bool withGun)
 				}
 			}
 		}
-		else if(ani_player_1 == AnimationType.horseTurnLeft_horse_idle 
-		        || ani_player_1 == AnimationType.horseTurnRight_horse_idle)
+		else if(ani_horse == AnimationType.horseTurnLeft_horse_idle 
+		        || ani_horse == AnimationType.horseTurnRight_horse_idle)
 		{
-			if(myHorse.IsMoving() || myHorse.animationCtrl.IsAnimationFinish(ani_player_1,0.9f))
+			if(myHorse.IsMoving() || myHorse.animationCtrl.IsAnimationFinish(ani_horse,0.9f))
 			{
 				myHorse.animationCtrl.PlayAnimation(1f,0.4f,AnimationType.IdleForTransition_horse,true);
 				if(!withGun)
@@ -267,10 +267,10 @@ public void PlayPlayHorseTurnAni(bool withGun)
 				}
 			}
 		}
-		else if(ani_player_2 == AnimationType.horseTurnLeft 
-		        || ani_player_2 == AnimationType.horseTurnRight
-		        || ani_player_2 == AnimationType.horseTurnLeft_idle
-		        || ani_player_2 == AnimationType.horseTurnRight_idle)
+		else if(ani_player == AnimationType.horseTurnLeft 
+		        || ani_player == AnimationType.horseTurnRight
+		        || ani_player == AnimationType.horseTurnLeft_idle
+		        || ani_player == AnimationType.horseTurnRight_idle)
 		{
 			if(!withGun)
 			{
@@ -923,15 +923,15 @@ public void PlayGunShootEffect(int GunKindID,bool isRight)
 {
 	// A null level data means nothing plays. An unknown gun type still plays the sound and spawns
 	// a shell at the origin.
-	GunOriData curCurLevelData = GunLoader.GetOwnedGunLevelData(GunKindID);
-	if(curCurLevelData == null)
+	GunOriData curLevelData = GunLoader.GetOwnedGunLevelData(GunKindID);
+	if(curLevelData == null)
 		return;
 	
-	int gunSrcIndex = curCurLevelData.gun_src_index;
+	int gunSrcIndex = curLevelData.gun_src_index;
 	
 	Vector3 bulletShellPos = Vector3.zero;
 	Vector3 bulletShellHeading = Vector3.zero;
-	switch((GunType)curCurLevelData.gun_type)
+	switch((GunType)curLevelData.gun_type)
 	{
 		case GunType.LongGunRilfe:
 			GunParticalEffectsCtrl.GetInstance().PlayEffect(Effects.Gunshoot_Rifle,
@@ -970,7 +970,7 @@ public void PlayGunShootEffect(int GunKindID,bool isRight)
 
 			break;
 	}
-	BulletType bulletType = (BulletType)BulletLoader.GetBulletOriData(curCurLevelData.bullet_ID).bullet_type;
+	BulletType bulletType = (BulletType)BulletLoader.GetBulletOriData(curLevelData.bullet_ID).bullet_type;
 	switch(bulletType)
 	{
 		case BulletType.Rilfe:
