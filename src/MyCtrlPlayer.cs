@@ -1256,7 +1256,6 @@ public GetOnHorseType JudgePlayerGetOnHorseType()
 		horsepos.y = 0;
 		Vector3 dir = charactorpos - horsepos;
 		Vector3 horseHeading = myHorse.Heading();
-		Vector3 camPos = GameCtrl.GetInstance().cameraCtrl.GetPosition();
 		float distance_min = (charactorpos - horsepos).sqrMagnitude;
 		float angle = MathfVec.GetAngleBetweenVec3(horseHeading,dir);
 		// The allowed squared distance for direct mounting grows when approaching from behind: 2
@@ -1437,8 +1436,7 @@ public void RecoverPlayerShootPractice()
 	ctrlPlayer.Root.localRotation = Quaternion.identity;
 	ctrlPlayer.animationCtrl.PlayAnimation(1f,0f,AnimationType.Idle_01,true);
 	ctrlPlayer.animationCtrl.PlayAnimation(1f,0.2f,AnimationType.horseIdleForTransition,true);
-	MyPlayerRealtimeData realdata = MyPlayerLoader.GetMyPlayerRealtimeData();
-	
+
 	if(ctrlPlayer.gunL != null)
 	{
 		ctrlPlayer.gunL.SetActiveRecursively(true);
@@ -1656,8 +1654,6 @@ public bool GetOnHorse()
 			break;
 		case MyCtrlPlayerStates.GetOnHorseStates.GetOnFromBackOutInit:
 			Vector3 pos = ctrlPlayer.GetPosition();
-			// This is a Vector2 and is not read afterwards.
-			Vector2 horsepos = myHorse.GetPosition();
 			Vector3 dir = pos - GameCtrl.GetInstance().cameraCtrl.GetPosition();
 			dir.y = 0;
 			//horse
