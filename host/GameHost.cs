@@ -125,7 +125,7 @@ public class GameHost
 	// The game world: the HUD, the player and the missions.
 	void RegisterWorldFacts()
 	{
-		// The HUD (issue 7): which HUD objects sit under which, and the enemies' health bars in the world.
+		// The HUD: which HUD objects sit under which, and the enemies' health bars in the world.
 		PrefabBuilder.SetParent(Type("UI_PlayingUI"), "buttonShoot", "ObjectShootAndReload");
 		PrefabBuilder.SetParent(Type("UI_PlayingUI"), "spriteShoot", "buttonShoot");
 		PrefabBuilder.SetParent(Type("UI_PlayingUI"), "buttonBulletsReload", "ObjectShootAndReload");
@@ -143,7 +143,7 @@ public class GameHost
 		PrefabBuilder.SetPrefab(Type("UI_PlayingUI_BloodFactory"), "BloodPrefab", PrefabBuilder.Build(Type("UI_PlayingUI_BloodFollow"), "BloodFollow"));
 		Spawn("UI_PlayingUI_BloodFactory", "EnemyBloods");
 
-		// The missions (issue 9): the failure dialog's buttons sit in the part of the variant they belong to.
+		// The missions: the failure dialog's buttons sit in the part of the variant they belong to.
 		PrefabBuilder.SetParent(Type("UI_MissionFailed"), "buttonRetry", "objectRetry");
 		foreach (var f in new[] { "buttonRetry2", "buttonContinue", "btUnityAds", "objectCost", "objectFreeContinue" })
 		{
@@ -154,7 +154,7 @@ public class GameHost
 		PrefabBuilder.SetParent(Type("UI_MissionFailed"), "spriteCost", "objectCost");
 		PrefabBuilder.SetParent(Type("UI_MissionFailed"), "lFreeTimes", "objectFreeContinue");
 
-		// The player (issue 8): a whisky bottle on the road ahead of the start, a box on the collectable
+		// The player: a whisky bottle on the road ahead of the start, a box on the collectable
 		// layer (GameCtrl.CollectBoxLayer).
 		var bottle = PrefabBuilder.Build(Type("ColliderCollectable"), "Whisky0");
 		bottle.AddComponent<BoxCollider>().size = new Vector3(0.2f, 0.4f, 0.2f);
