@@ -60,8 +60,7 @@ public class UI_PlayingUI_BloodFollow : MonoBehaviour {
         // The rotation faces along the line from the camera to the bar, so the bar's front
         // points away from the camera.
         Vector3 direction = objectBlood.transform.position - MainCamera.position;
-         Quaternion rot = Quaternion.LookRotation(direction);
-        objectBlood.transform.rotation = rot;
+        objectBlood.transform.rotation = Quaternion.LookRotation(direction);
 	}
 	
 	// Update is called once per frame
