@@ -241,15 +241,15 @@ public class UI_PlayingUI_BloodAdd : MonoBehaviour {
 	public void CheckBloodHints()
 	{		
 		MyPlayerRealtimeData myPlayerData = MyPlayerLoader.GetMyPlayerRealtimeData();
-	    // low is the missing health, not the remaining health; e.g. max 200, current 150 gives 50,
-	    // which offers a small potion first.
-	    float low = myPlayerData.max_blood - myPlayerData.current_blood;
-		if(low < 40f)
+	    // missingBlood is the missing health, not the remaining health; e.g. max 200, current
+	    // 150 gives 50, which offers a small potion first.
+	    float missingBlood = myPlayerData.max_blood - myPlayerData.current_blood;
+		if(missingBlood < 40f)
 		{
 			// Under 40 missing health nothing is offered.
 			SetCurrentState(BloodAddState.Null);
 		}
-		else if (low < 60f)
+		else if (missingBlood < 60f)
 		{
 			if(GameDataSave.MinBloodCurNum > 0)
 				SetCurrentState(BloodAddState.ShowSmall);
