@@ -13,25 +13,25 @@ public class UI_PlayingUI_BloodFactory : MonoBehaviour {
 	public void GenerateEnemyBlood(Transform target)
 	{
 		gameObject.active = true;
-		UI_PlayingUI_BloodFollow hurt;
+		UI_PlayingUI_BloodFollow bloodBar;
 		if(UnusedList.Count > 0)
 		{
 			// Reuses the last pooled bar so the removal from the list costs nothing.
-			hurt = UnusedList[UnusedList.Count - 1];
+			bloodBar = UnusedList[UnusedList.Count - 1];
 			UnusedList.RemoveAt(UnusedList.Count - 1);
 		}
 		else
 		{
-			hurt = UnityEngine.Object.Instantiate(BloodPrefab) as UI_PlayingUI_BloodFollow;
+			bloodBar = UnityEngine.Object.Instantiate(BloodPrefab) as UI_PlayingUI_BloodFollow;
 		}
 		// Starts hidden; the bar appears only after SetCurrentBlood reports damage.
-		hurt.gameObject.SetActiveRecursively(false);
-		hurt.transform.parent = this.transform;
-		hurt.transform.localPosition = Vector3.zero;
-		hurt.transform.localRotation = Quaternion.identity;
-		hurt.transform.localScale = Vector3.one;
-		hurt.SetTarget(target, GameCtrl.GetInstance().cameraCtrl.transform);
-		bloodList.Add(hurt);
+		bloodBar.gameObject.SetActiveRecursively(false);
+		bloodBar.transform.parent = this.transform;
+		bloodBar.transform.localPosition = Vector3.zero;
+		bloodBar.transform.localRotation = Quaternion.identity;
+		bloodBar.transform.localScale = Vector3.one;
+		bloodBar.SetTarget(target, GameCtrl.GetInstance().cameraCtrl.transform);
+		bloodList.Add(bloodBar);
 	}
 	
 	public void DestroyBloodPrefab(Transform target)
