@@ -241,8 +241,7 @@ public class UI_PlayingUI_BloodAdd : MonoBehaviour {
 	public void CheckBloodHints()
 	{		
 		MyPlayerRealtimeData myPlayerData = MyPlayerLoader.GetMyPlayerRealtimeData();
-	    // missingBlood is the missing health, not the remaining health; e.g. max 200, current
-	    // 150 gives 50, which offers a small potion first.
+	    // E.g. max 200, current 150 gives 50 missing, which offers a small potion first.
 	    float missingBlood = myPlayerData.max_blood - myPlayerData.current_blood;
 		if(missingBlood < 40f)
 		{
