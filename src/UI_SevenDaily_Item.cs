@@ -108,15 +108,15 @@ public class UI_SevenDaily_Item : MonoBehaviour
 		}
 		else
 		{
-			// From 7 claims on, the repeat rewards apply. For example 7 claims gives ILoopNum 0,
+			// From 7 claims on, the repeat rewards apply. For example 7 claims gives loopIndex 0,
 			// so day one is claimable.
 			if (GameDataSave.DailuBonusHasRewardDays >= 7) {
-				int ILoopNum = GameDataSave.DailuBonusHasRewardDays % 7;
+				int loopIndex = GameDataSave.DailuBonusHasRewardDays % 7;
 				
-				if (index < ILoopNum) {
+				if (index < loopIndex) {
 					daliyState = DailyBonusState.Claimed_Second;
 				}
-				else if (index == ILoopNum) {
+				else if (index == loopIndex) {
 					daliyState = DailyBonusState.CanClaim_Second;
 				}
 				else {
