@@ -299,7 +299,6 @@ public class UI_Shop_Upgrade : MonoInstance<UI_Shop_Upgrade>, UIBase
 
         AudioController.GetInstance().PlaySound(AudioName.ui_upgrade, 1.0f);
 
-        GunOriData ori = GunLoader.GetGunOriData(weaponID);
         GunRealtimeData realtime = GunLoader.GetGunRealtimeData(weaponID);
         // The level is raised on the realtime data, so it is expected to be the stored instance
         // and not a copy.
