@@ -331,63 +331,63 @@ public class UI_Shop_Upgrade : MonoInstance<UI_Shop_Upgrade>, UIBase
             return;
         }
 
-        GunOriData ori1 = GunLoader.GetOwnedGunLevelData(weaponID);
-        GunOriData ori2 = GunLoader.GetOwnedGunLevelData(weaponID, realtime.currentLevel + 1);
+        GunOriData curLevelData = GunLoader.GetOwnedGunLevelData(weaponID);
+        GunOriData nextLevelData = GunLoader.GetOwnedGunLevelData(weaponID, realtime.currentLevel + 1);
 
-        labelPowerBefore.text = ori1.gun_atk.ToString();
-        labelPowerAfter.text = ori2.gun_atk.ToString();
+        labelPowerBefore.text = curLevelData.gun_atk.ToString();
+        labelPowerAfter.text = nextLevelData.gun_atk.ToString();
 
-        labelAmmoBefore.text = ori1.bullet_num.ToString();
-        labelAmmoAfter.text = ori2.bullet_num.ToString();
+        labelAmmoBefore.text = curLevelData.bullet_num.ToString();
+        labelAmmoAfter.text = nextLevelData.bullet_num.ToString();
 
-        labelRangeBefore.text = ori1.gun_range.ToString();
-        labelRangeAfter.text = ori2.gun_range.ToString();
+        labelRangeBefore.text = curLevelData.gun_range.ToString();
+        labelRangeAfter.text = nextLevelData.gun_range.ToString();
 
-        labelFireRateBefore.text = ori1.shoot_time.ToString();
-        labelFireRateAfter.text = ori2.shoot_time.ToString();
+        labelFireRateBefore.text = curLevelData.shoot_time.ToString();
+        labelFireRateAfter.text = nextLevelData.shoot_time.ToString();
 
         // Reload shows the per-gun multiplier times the animation length of the hand type; other
         // gun types keep the previous label text.
         switch ((GunType)ori.gun_type)
         {
             case GunType.DoubleGun:
-                labelReloadBefore.text = (AnimationCtrl.bothHandReloadTime * ori1.reload_time).ToString("#0.00");
-                labelReloadAfter.text = (AnimationCtrl.bothHandReloadTime * ori2.reload_time).ToString("#0.00");
+                labelReloadBefore.text = (AnimationCtrl.bothHandReloadTime * curLevelData.reload_time).ToString("#0.00");
+                labelReloadAfter.text = (AnimationCtrl.bothHandReloadTime * nextLevelData.reload_time).ToString("#0.00");
                 break;
             case GunType.RightGun:
-                labelReloadBefore.text = (AnimationCtrl.rightHandReloadTime * ori1.reload_time).ToString("#0.00");
-                labelReloadAfter.text = (AnimationCtrl.rightHandReloadTime * ori2.reload_time).ToString("#0.00");
+                labelReloadBefore.text = (AnimationCtrl.rightHandReloadTime * curLevelData.reload_time).ToString("#0.00");
+                labelReloadAfter.text = (AnimationCtrl.rightHandReloadTime * nextLevelData.reload_time).ToString("#0.00");
                 break;
             case GunType.LongGunRilfe:
             case GunType.LongGunShotgun:
-                labelReloadBefore.text = (AnimationCtrl.longGunReloadTime * ori1.reload_time).ToString("#0.00");
-                labelReloadAfter.text = (AnimationCtrl.longGunReloadTime * ori2.reload_time).ToString("#0.00");
+                labelReloadBefore.text = (AnimationCtrl.longGunReloadTime * curLevelData.reload_time).ToString("#0.00");
+                labelReloadAfter.text = (AnimationCtrl.longGunReloadTime * nextLevelData.reload_time).ToString("#0.00");
                 break;
         }
 
         // Gems take priority when the next level lists both prices; if neither is positive, the
         // price from the previous gun stays in place.
-        if (ori2.price_gem > 0)
+        if (nextLevelData.price_gem > 0)
         {
             priceType = PriceType.Gem;
-            priceCost = ori2.price_gem;
+            priceCost = nextLevelData.price_gem;
 
             spritePrice.spriteName = MyString.CommonGemName;
-            labelPrice.text = ori2.price_gem.ToString();
+            labelPrice.text = nextLevelData.price_gem.ToString();
         }
-        else if (ori2.price_gold > 0)
+        else if (nextLevelData.price_gold > 0)
         {
             priceType = PriceType.Gold;
-            priceCost = ori2.price_gold;
+            priceCost = nextLevelData.price_gold;
 
             spritePrice.spriteName = MyString.CommonGoldName;
-            labelPrice.text = ori2.price_gold.ToString();
+            labelPrice.text = nextLevelData.price_gold.ToString();
         }
 
         // Indexed by the current gun_level; reading this for level 10 or higher would go past the
         // end of the 10-entry arrays, which the max-level return above prevents.
-        needDropGoodType = WeaponUpgradeNeed.UpgradeNeedType[ori1.gun_level];
-        needDropGoodNum = WeaponUpgradeNeed.UpgradeNeedNum[ori1.gun_level];
+        needDropGoodType = WeaponUpgradeNeed.UpgradeNeedType[curLevelData.gun_level];
+        needDropGoodNum = WeaponUpgradeNeed.UpgradeNeedNum[curLevelData.gun_level];
         switch (needDropGoodType)
         {
             case DropGoodsType.GunPart1:
@@ -474,31 +474,31 @@ public class UI_Shop_Upgrade : MonoInstance<UI_Shop_Upgrade>, UIBase
             spriteUps[i].SetActiveRecursively(false);
         }
 
-        GunOriData ori1 = GunLoader.GetOwnedGunLevelData(ID);
+        GunOriData curLevelData = GunLoader.GetOwnedGunLevelData(ID);
 
-        labelPowerBefore.text = ori1.gun_atk.ToString();
+        labelPowerBefore.text = curLevelData.gun_atk.ToString();
         labelPowerAfter.text = "MAX";
 
-        labelAmmoBefore.text = ori1.bullet_num.ToString();
+        labelAmmoBefore.text = curLevelData.bullet_num.ToString();
         labelAmmoAfter.text = "MAX";
 
-        labelRangeBefore.text = ori1.gun_range.ToString();
+        labelRangeBefore.text = curLevelData.gun_range.ToString();
         labelRangeAfter.text = "MAX";
 
-        labelFireRateBefore.text = ori1.shoot_time.ToString();
+        labelFireRateBefore.text = curLevelData.shoot_time.ToString();
         labelFireRateAfter.text = "MAX";
 
-        switch ((GunType)ori1.gun_type)
+        switch ((GunType)curLevelData.gun_type)
         {
             case GunType.DoubleGun:
-                labelReloadBefore.text = (AnimationCtrl.bothHandReloadTime * ori1.reload_time).ToString("#0.00");
+                labelReloadBefore.text = (AnimationCtrl.bothHandReloadTime * curLevelData.reload_time).ToString("#0.00");
                 break;
             case GunType.RightGun:
-                labelReloadBefore.text = (AnimationCtrl.rightHandReloadTime * ori1.reload_time).ToString("#0.00");
+                labelReloadBefore.text = (AnimationCtrl.rightHandReloadTime * curLevelData.reload_time).ToString("#0.00");
                 break;
             case GunType.LongGunRilfe:
             case GunType.LongGunShotgun:
-                labelReloadBefore.text = (AnimationCtrl.longGunReloadTime * ori1.reload_time).ToString("#0.00");
+                labelReloadBefore.text = (AnimationCtrl.longGunReloadTime * curLevelData.reload_time).ToString("#0.00");
                 break;
         }
 
