@@ -688,8 +688,6 @@ public class UI_Shop_EquipmentList : MonoBehaviour {
 			case ShopWindow.Supplies:
 				List<int> bulletIDs = BulletLoader.GetBulletKindIDs();
 				List<int> bloodIDs = BloodLoader.GetBloodKindIDs();
-				int bulletTotal = bulletIDs.Count;
-				int bloodTotal = bloodIDs.Count;
 				
 				GenerateItems(bulletIDs.Count+bloodIDs.Count);
 					
