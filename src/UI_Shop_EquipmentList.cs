@@ -1017,10 +1017,10 @@ public class UI_Shop_EquipmentList : MonoBehaviour {
 				// match is found, index 0 is used, which is the first bullet kind. An empty list
 				// would fail here.
 				if(myPlayer.isUsingGun){
-					GunOriData bestGunData = GunLoader.GetGunOriData(myPlayer.gun_kind_ID);
+					GunOriData currentGunData = GunLoader.GetGunOriData(myPlayer.gun_kind_ID);
 					for (int i = 0; i < equipmentList.Count;i++) {
 						if(equipmentList[i].supplyType == SupplyType.Bullet 
-							&& equipmentList[i].ID == bestGunData.bullet_ID){
+							&& equipmentList[i].ID == currentGunData.bullet_ID){
 							defaultItemIndex = i;
 							break;
 						}
