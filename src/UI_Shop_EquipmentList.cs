@@ -724,7 +724,7 @@ public class UI_Shop_EquipmentList : MonoBehaviour {
 	private void GenerateItems(int number){
 		int presentNumber = equipmentList.Count;		//现有的物品的数量
 		
-		GameObject newItem;
+		GameObject itemObject;
 		
 		if(presentNumber < number){
 			int moreNumber = number - presentNumber;		//需要增加的item数量
@@ -737,26 +737,26 @@ public class UI_Shop_EquipmentList : MonoBehaviour {
 			//让上述列表里的内容显示出来
 			for(int i=0;i<refreshItems.Count;i++){
 				equipmentList.Add(refreshItems[i]);
-				newItem = refreshItems[i].gameObject;
-				newItem.transform.parent = uiGrid.transform;
-				newItem.transform.localPosition = Vector3.zero;
-				newItem.transform.localScale = Vector3.one;
-				newItem.SetActiveRecursively(true);
+				itemObject = refreshItems[i].gameObject;
+				itemObject.transform.parent = uiGrid.transform;
+				itemObject.transform.localPosition = Vector3.zero;
+				itemObject.transform.localScale = Vector3.one;
+				itemObject.SetActiveRecursively(true);
 				// The widget is told its parent changed so NGUI re-attaches it to the grid's
 				// panel.
-				newItem.GetComponent<UIWidget>().ParentHasChanged();
+				itemObject.GetComponent<UIWidget>().ParentHasChanged();
 			}
 			
 			presentNumber = equipmentList.Count;
 			// Fresh instances keep the prefab's own active state; only recycled items are
 			// reactivated explicitly.
 			for(int i=presentNumber;i<number;i++){
-				newItem = Instantiate(ShopItemPrefab) as GameObject;
-				equipmentList.Add(newItem.GetComponent<UI_Shop_EquipmentItem>());
-				newItem.transform.parent = uiGrid.transform;
-				newItem.transform.localPosition = Vector3.zero;
-				newItem.transform.localScale = Vector3.one;
-				newItem.GetComponent<UIWidget>().ParentHasChanged();
+				itemObject = Instantiate(ShopItemPrefab) as GameObject;
+				equipmentList.Add(itemObject.GetComponent<UI_Shop_EquipmentItem>());
+				itemObject.transform.parent = uiGrid.transform;
+				itemObject.transform.localPosition = Vector3.zero;
+				itemObject.transform.localScale = Vector3.one;
+				itemObject.GetComponent<UIWidget>().ParentHasChanged();
 			}
 			
 		}else if(presentNumber > number){
@@ -767,10 +767,10 @@ public class UI_Shop_EquipmentList : MonoBehaviour {
 			equipmentList = equipmentList.GetRange(0,number);
 			for(int i=0;i<releaseItems.Count;i++){
 				destroyedList.Add(releaseItems[i]);
-				newItem = releaseItems[i].gameObject;
-				newItem.SetActiveRecursively(false);
-				newItem.transform.parent = DestroyedParent;
-				newItem.GetComponent<UIWidget>().ParentHasChanged();
+				itemObject = releaseItems[i].gameObject;
+				itemObject.SetActiveRecursively(false);
+				itemObject.transform.parent = DestroyedParent;
+				itemObject.GetComponent<UIWidget>().ParentHasChanged();
 			}	
 		}
 		uiGrid.Reposition();
