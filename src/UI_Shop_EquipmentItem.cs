@@ -223,14 +223,14 @@ public class UI_Shop_EquipmentItem : MonoBehaviour {
     {
         // Clothes look up their data by ID, and their own flag comes from a separate realtime
         // lookup.
-        var cors = ClothesLoader.GetClothesOriDataID(ID);
+        var clothesData = ClothesLoader.GetClothesOriDataID(ID);
 
-        spriteItem.spriteName = MyString.ClothesUIName[cors.src_index];
+        spriteItem.spriteName = MyString.ClothesUIName[clothesData.src_index];
         spriteItem.MakePixelPerfect();
-        labelName.text = cors.name;
+        labelName.text = clothesData.name;
 
         objectDefence.SetActiveRecursively(true);
-        labelDefence.text = cors.hp.ToString();
+        labelDefence.text = clothesData.hp.ToString();
 
         MyPlayerRealtimeData player = MyPlayerLoader.GetMyPlayerRealtimeData();
 
@@ -278,16 +278,16 @@ public class UI_Shop_EquipmentItem : MonoBehaviour {
         else
         {
             SetButtonState(ShopButtonState.Buy);
-            SetButtonMoney(cors.price_gold, cors.price_gem);
+            SetButtonMoney(clothesData.price_gold, clothesData.price_gem);
         }
     }
 
     private void UpdateBox()
     {
-        var cors = BoxLoader.GetBoxOriData(ID);
-        var crds = BoxLoader.GetBoxRealtimeData();
+        var boxData = BoxLoader.GetBoxOriData(ID);
+        var boxRealtimeData = BoxLoader.GetBoxRealtimeData();
 
-        labelName.text = cors.name;
+        labelName.text = boxData.name;
         // Box, weapon, horse and supply sprites are picked by uiIndex, the row position, not by
         // ID. So uiIndex must be in range of the matching MyString array. Clothes instead use the
         // src_index from their data.
@@ -296,50 +296,50 @@ public class UI_Shop_EquipmentItem : MonoBehaviour {
 
         // Box rows offer Open when a reward of that box's type is still waiting, and Buy
         // otherwise. Box ownership is tracked per box type, not per ID.
-        switch (cors.boxType)
+        switch (boxData.boxType)
         {
             case BoxType.Wooden:
-                if (crds.HasLaterRewardWooden)
+                if (boxRealtimeData.HasLaterRewardWooden)
                 {
                     SetButtonState(ShopButtonState.Open);
                 }
                 else
                 {
                     SetButtonState(ShopButtonState.Buy);
-                    SetButtonMoney(cors.price_gold, cors.price_gem);
+                    SetButtonMoney(boxData.price_gold, boxData.price_gem);
                 }
                 break;
             case BoxType.Bronze:
-                if (crds.HasLaterRewardBronze)
+                if (boxRealtimeData.HasLaterRewardBronze)
                 {
                     SetButtonState(ShopButtonState.Open);
                 }
                 else
                 {
                     SetButtonState(ShopButtonState.Buy);
-                    SetButtonMoney(cors.price_gold, cors.price_gem);
+                    SetButtonMoney(boxData.price_gold, boxData.price_gem);
                 }
                 break;
             case BoxType.Silver:
-                if (crds.HasLaterRewardSilver)
+                if (boxRealtimeData.HasLaterRewardSilver)
                 {
                     SetButtonState(ShopButtonState.Open);
                 }
                 else
                 {
                     SetButtonState(ShopButtonState.Buy);
-                    SetButtonMoney(cors.price_gold, cors.price_gem);
+                    SetButtonMoney(boxData.price_gold, boxData.price_gem);
                 }
                 break;
             case BoxType.Gold:
-                if (crds.HasLaterRewardGold)
+                if (boxRealtimeData.HasLaterRewardGold)
                 {
                     SetButtonState(ShopButtonState.Open);
                 }
                 else
                 {
                     SetButtonState(ShopButtonState.Buy);
-                    SetButtonMoney(cors.price_gold, cors.price_gem);
+                    SetButtonMoney(boxData.price_gold, boxData.price_gem);
                 }
                 break;
         }
@@ -347,15 +347,15 @@ public class UI_Shop_EquipmentItem : MonoBehaviour {
 
     private void UpdateGun()
     {
-        var cors = GunLoader.GetGunOriData(ID);
-        var crds = GunLoader.GetGunRealtimeData(ID);
+        var gunData = GunLoader.GetGunOriData(ID);
+        var gunRealtimeData = GunLoader.GetGunRealtimeData(ID);
 
-        labelName.text = cors.name;
+        labelName.text = gunData.name;
         spriteItem.spriteName = MyString.UIShopWeaponName[uiIndex];
         spriteItem.MakePixelPerfect();
 
         MyPlayerRealtimeData player = MyPlayerLoader.GetMyPlayerRealtimeData();
-        if (crds.own)
+        if (gunRealtimeData.own)
         {
             // One equipped check covers short and long guns: a gun counts as equipped if it is in
             // either the pistol slot or the long-gun slot.
@@ -372,21 +372,21 @@ public class UI_Shop_EquipmentItem : MonoBehaviour {
         else
         {
             SetButtonState(ShopButtonState.Buy);
-            SetButtonMoney(cors.price_gold, cors.price_gem);
+            SetButtonMoney(gunData.price_gold, gunData.price_gem);
         }
     }
 
     private void UpdateKnife()
     {
-        var cors = KnifeLoader.GetKnifeOriData(ID);
-        var crds = KnifeLoader.GetKnifeRealtimeData(ID);
+        var knifeData = KnifeLoader.GetKnifeOriData(ID);
+        var knifeRealtimeData = KnifeLoader.GetKnifeRealtimeData(ID);
 
-        labelName.text = cors.name;
+        labelName.text = knifeData.name;
         spriteItem.spriteName = MyString.UIShopWeaponName[uiIndex];
         spriteItem.MakePixelPerfect();
 
         MyPlayerRealtimeData player = MyPlayerLoader.GetMyPlayerRealtimeData();
-        if (crds.own)
+        if (knifeRealtimeData.own)
         {
             if (player.knife_ID == ID)
             {
@@ -401,21 +401,21 @@ public class UI_Shop_EquipmentItem : MonoBehaviour {
         else
         {
             SetButtonState(ShopButtonState.Buy);
-            SetButtonMoney(cors.price_gold, cors.price_gem);
+            SetButtonMoney(knifeData.price_gold, knifeData.price_gem);
         }
     }
 
     private void UpdateHorse()
     {
-        var cors = HorseLoader.GetHorseOriDataID(ID);
-        var crds = HorseLoader.GetHorseRealtimeData(ID);
+        var horseData = HorseLoader.GetHorseOriDataID(ID);
+        var horseRealtimeData = HorseLoader.GetHorseRealtimeData(ID);
 
-        labelName.text = cors.name;
+        labelName.text = horseData.name;
         spriteItem.spriteName = MyString.HorsesUIName[uiIndex];
         spriteItem.MakePixelPerfect();
 
         MyPlayerRealtimeData player = MyPlayerLoader.GetMyPlayerRealtimeData();
-        if (crds.own)
+        if (horseRealtimeData.own)
         {
             if (player.horse_ID == ID)
             {
@@ -430,7 +430,7 @@ public class UI_Shop_EquipmentItem : MonoBehaviour {
         else
         {
             SetButtonState(ShopButtonState.Buy);
-            SetButtonMoney(cors.price_gold, cors.price_gem);
+            SetButtonMoney(horseData.price_gold, horseData.price_gem);
         }
     }
 
@@ -440,31 +440,31 @@ public class UI_Shop_EquipmentItem : MonoBehaviour {
     /// </summary>
     private void UpdateBullet()
     {
-        var cors = BulletLoader.GetBulletOriData(ID);
+        var bulletData = BulletLoader.GetBulletOriData(ID);
 
         // 子弹num
         objectBulletNum.SetActiveRecursively(true);
         // The pack size is shown with an "x" prefix; a sell_num of 30 is shown as "x30".
-        lBulletNum.text = "x" + cors.sell_num.ToString();
+        lBulletNum.text = "x" + bulletData.sell_num.ToString();
 
-        labelName.text = cors.name;
+        labelName.text = bulletData.name;
         spriteItem.spriteName = MyString.BulletsBloodUIName[uiIndex];
         spriteItem.MakePixelPerfect();
 
         SetButtonState(ShopButtonState.Buy);
-        SetButtonMoney(cors.price_gold, cors.price_gem);
+        SetButtonMoney(bulletData.price_gold, bulletData.price_gem);
     }
 
     private void UpdateBlood()
     {
-        var cors = BloodLoader.GetBloodOriData(ID);
+        var bloodData = BloodLoader.GetBloodOriData(ID);
 
-        labelName.text = cors.name;
+        labelName.text = bloodData.name;
         spriteItem.spriteName = MyString.BulletsBloodUIName[uiIndex];
         spriteItem.MakePixelPerfect();
 
         SetButtonState(ShopButtonState.Buy);
-        SetButtonMoney(cors.price_gold, cors.price_gem);
+        SetButtonMoney(bloodData.price_gold, bloodData.price_gem);
     }
 
     /// <summary>
