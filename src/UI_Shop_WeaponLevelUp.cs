@@ -14,7 +14,7 @@ public class UI_Shop_WeaponLevelUp : MonoBehaviour
         ShowingParticle
     }
 
-    private LevelUpState openBoxState = LevelUpState.Null;
+    private LevelUpState levelUpState = LevelUpState.Null;
     private FlexibleRealTimeRegulator m_tTimeRegulator = new FlexibleRealTimeRegulator();
 
     public void Show()
@@ -25,14 +25,14 @@ public class UI_Shop_WeaponLevelUp : MonoBehaviour
 
     private void Update()
     {
-        switch (openBoxState)
+        switch (levelUpState)
         {
             case LevelUpState.Null:
                 break;
             case LevelUpState.ShowingParticle:
                 if (m_tTimeRegulator.IsTimeEnd())
                 {
-                    openBoxState = LevelUpState.Null;
+                    levelUpState = LevelUpState.Null;
                     Hide();
                 }
                 break;
@@ -45,7 +45,7 @@ public class UI_Shop_WeaponLevelUp : MonoBehaviour
         // The 0.5 s period matches the longer particle run, so the object is not hidden while
         // particle1 is still playing.
         m_tTimeRegulator.ResetPeriodTime(0.5f);
-        openBoxState = LevelUpState.ShowingParticle;
+        levelUpState = LevelUpState.ShowingParticle;
 
         particle1.Play(0.5f);
         particle2.Play(0.3f);
