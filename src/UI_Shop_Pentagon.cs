@@ -124,21 +124,21 @@ public class UI_Shop_Pentagon : MonoBehaviour
         // chart each value lands on.
         List<float> listFloat = new List<float>();
 
-        float powerValue = 1.0f;
-        powerValue = MathfVec.GetPower01(ori.gun_atk);
-        listFloat.Add(powerValue);
+        float statValue = 1.0f;
+        statValue = MathfVec.GetPower01(ori.gun_atk);
+        listFloat.Add(statValue);
 
-        powerValue = MathfVec.GetAMMD01(ori.bullet_num);
-        listFloat.Add(powerValue);
+        statValue = MathfVec.GetAMMD01(ori.bullet_num);
+        listFloat.Add(statValue);
 
-        powerValue = MathfVec.GetReload01(ori.reload_time);
-        listFloat.Add(powerValue);
+        statValue = MathfVec.GetReload01(ori.reload_time);
+        listFloat.Add(statValue);
 
-        powerValue = MathfVec.GetShootBetweenTime01(ori.shoot_time);
-        listFloat.Add(powerValue);
+        statValue = MathfVec.GetShootBetweenTime01(ori.shoot_time);
+        listFloat.Add(statValue);
 
-        powerValue = MathfVec.GetShootRange01(ori.gun_range);
-        listFloat.Add(powerValue);
+        statValue = MathfVec.GetShootRange01(ori.gun_range);
+        listFloat.Add(statValue);
 
         uiPentagon.Show(UI_Shop_GunPentagon.Instance.GeneratePentagon(listFloat));
     }
