@@ -128,13 +128,13 @@ public static class MyCtrlPlayerStates
 			if(InputPool.buttonOnHorse)
 			{
 				InputPool.buttonOnHorse = false;
-				string str = string.Empty;
-				if(owner.CanRideHorse(ref str))
+				string reason = string.Empty;
+				if(owner.CanRideHorse(ref reason))
 				{
 					owner.GetFSM().ChangeState(PlayerGetOnHorseState.Instance);
 					return;
 				}
-				UI_Manage.GetInstance().uiCommon.uiWordHints.PlayDisappearAni(str);
+				UI_Manage.GetInstance().uiCommon.uiWordHints.PlayDisappearAni(reason);
 			}
 			UpdateWeapon(owner);
 		}
