@@ -19,9 +19,9 @@ public class MissionSpecialData
 	public bool hasUsedKnife = false;
 	public bool usedBlood = false;
 	
-	public void SetPlayerBeHit(bool b)
+	public void SetPlayerBeHit(bool beHit)
 	{
-		playerBeHit = b;
+		playerBeHit = beHit;
 	}
 	
 	/// <summary>
@@ -44,9 +44,9 @@ public class MissionSpecialData
 		hitSumNum++;
 	}
 	
-	public void SetKillEnemyOneShoot(bool b)
+	public void SetKillEnemyOneShoot(bool oneShootKill)
 	{
-		killEnemyOneShoot = b;
+		killEnemyOneShoot = oneShootKill;
 	}
 	
 	public void AddKillEnemyNum(bool onHorse)
@@ -73,8 +73,8 @@ public class MissionSpecialData
 		hasUsedKnife = true;
 	}
 	
-	public void SetUsedBlood(bool b)
+	public void SetUsedBlood(bool used)
 	{
-		usedBlood = b;
+		usedBlood = used;
 	}
 }
