@@ -280,54 +280,54 @@ public class UI_Shop_BoxInfo : MonoBehaviour
 		lRefreshCost.text=priceInt.ToString();
 	}
 	
-	private void SetItemSpriteLabel(BoxDropType boxDropType, int boxDropID, int boxDropNum, UISprite sItem1, UILabel lItem1, UISprite sOwned1)
+	private void SetItemSpriteLabel(BoxDropType boxDropType, int boxDropID, int boxDropNum, UISprite sItem, UILabel lItem, UISprite sOwned)
 	{
 		switch(boxDropType)
 		{
 			case BoxDropType.Clothes:
-				sItem1.atlas=AtlasRgba2;
-				sItem1.spriteName=MyString.ClothesUIName[(ClothesLoader.GetClothesOriDataID(boxDropID)).src_index];
-				sItem1.MakePixelPerfect();
-				lItem1.text=string.Empty;
+				sItem.atlas=AtlasRgba2;
+				sItem.spriteName=MyString.ClothesUIName[(ClothesLoader.GetClothesOriDataID(boxDropID)).src_index];
+				sItem.MakePixelPerfect();
+				lItem.text=string.Empty;
 				if((ClothesLoader.GetClothesRealtimeData(boxDropID)).own)
 				{
-					sOwned1.gameObject.SetActiveRecursively(true);
+					sOwned.gameObject.SetActiveRecursively(true);
 				}else
 				{
-					sOwned1.gameObject.SetActiveRecursively(false);
+					sOwned.gameObject.SetActiveRecursively(false);
 				}
 				break;
 			case BoxDropType.Goods:
-				sItem1.atlas=AtlasRgba1;
-				sItem1.spriteName=MyString.GetDropItemUIName((GoodsLoader.GetGoodsOriData(boxDropID)).dropGoodsType);
-				sItem1.MakePixelPerfect();
-				lItem1.text=boxDropNum.ToString();
-				sOwned1.gameObject.SetActiveRecursively(false);
+				sItem.atlas=AtlasRgba1;
+				sItem.spriteName=MyString.GetDropItemUIName((GoodsLoader.GetGoodsOriData(boxDropID)).dropGoodsType);
+				sItem.MakePixelPerfect();
+				lItem.text=boxDropNum.ToString();
+				sOwned.gameObject.SetActiveRecursively(false);
 				break;
 			case BoxDropType.Guns:
-				sItem1.atlas=AtlasRgba2;
-				sItem1.spriteName=MyString.UIShopWeaponName[boxDropID/11];
-				sItem1.MakePixelPerfect();
-				lItem1.text=string.Empty;
+				sItem.atlas=AtlasRgba2;
+				sItem.spriteName=MyString.UIShopWeaponName[boxDropID/11];
+				sItem.MakePixelPerfect();
+				lItem.text=string.Empty;
 				if((GunLoader.GetGunRealtimeData(boxDropID)).own)
 				{
-					sOwned1.gameObject.SetActiveRecursively(true);
+					sOwned.gameObject.SetActiveRecursively(true);
 				}else
 				{
-					sOwned1.gameObject.SetActiveRecursively(false);
+					sOwned.gameObject.SetActiveRecursively(false);
 				}
 				break;
 			case BoxDropType.Knifes:
-				sItem1.atlas=AtlasRgba2;
-				sItem1.spriteName=MyString.UIShopWeaponName[22+boxDropID];
-				sItem1.MakePixelPerfect();
-				lItem1.text=string.Empty;
+				sItem.atlas=AtlasRgba2;
+				sItem.spriteName=MyString.UIShopWeaponName[22+boxDropID];
+				sItem.MakePixelPerfect();
+				lItem.text=string.Empty;
 				if((KnifeLoader.GetKnifeRealtimeData(boxDropID)).own)
 				{
-					sOwned1.gameObject.SetActiveRecursively(true);
+					sOwned.gameObject.SetActiveRecursively(true);
 				}else
 				{
-					sOwned1.gameObject.SetActiveRecursively(false);
+					sOwned.gameObject.SetActiveRecursively(false);
 				}
 				break;
 		}
