@@ -95,46 +95,46 @@ public class UI_Shop_BoxInfo : MonoBehaviour
 		BoxOriData			boxOri	=BoxLoader.GetBoxOriData(BoxID);
 		
 		int         BoxItemStart		=0;
-		int			VeryRareBoxID		=0;
-		int			RareBoxID			=0;
-		int			UncommonBoxID		=0;
-		int			CommonBoxID			=0;
+		int			VeryRareIndex		=0;
+		int			RareIndex			=0;
+		int			UncommonIndex		=0;
+		int			CommonIndex			=0;
 		
 		switch(boxOri.boxType)
 		{
 			case BoxType.Wooden:
 				BoxItemStart		=0;
-				VeryRareBoxID		=boxRT.WoodenVeryRareIndex;
-				RareBoxID			=boxRT.WoodenRareIndex;
-				UncommonBoxID		=boxRT.WoodenUncommonIndex;
-				CommonBoxID			=boxRT.WoodenCommonIndex;
+				VeryRareIndex		=boxRT.WoodenVeryRareIndex;
+				RareIndex			=boxRT.WoodenRareIndex;
+				UncommonIndex		=boxRT.WoodenUncommonIndex;
+				CommonIndex			=boxRT.WoodenCommonIndex;
 				break;
 			case BoxType.Bronze:
 				BoxItemStart		=4;
-				VeryRareBoxID		=boxRT.BronzeVeryRareIndex;
-				RareBoxID			=boxRT.BronzeRareIndex;
-				UncommonBoxID		=boxRT.BronzeUncommonIndex;
-				CommonBoxID			=boxRT.BronzeCommonIndex;
+				VeryRareIndex		=boxRT.BronzeVeryRareIndex;
+				RareIndex			=boxRT.BronzeRareIndex;
+				UncommonIndex		=boxRT.BronzeUncommonIndex;
+				CommonIndex			=boxRT.BronzeCommonIndex;
 				break;
 			case BoxType.Silver:
 				BoxItemStart		=8;
-				VeryRareBoxID		=boxRT.SilverVeryRareIndex;
-				RareBoxID			=boxRT.SilverRareIndex;
-				UncommonBoxID		=boxRT.SilverUncommonIndex;
-				CommonBoxID			=boxRT.SilverCommonIndex;
+				VeryRareIndex		=boxRT.SilverVeryRareIndex;
+				RareIndex			=boxRT.SilverRareIndex;
+				UncommonIndex		=boxRT.SilverUncommonIndex;
+				CommonIndex			=boxRT.SilverCommonIndex;
 				break;
 			case BoxType.Gold:
 				BoxItemStart		=12;
-				VeryRareBoxID		=boxRT.GoldVeryRareIndex;
-				RareBoxID			=boxRT.GoldRareIndex;
-				UncommonBoxID		=boxRT.GoldUncommonIndex;
-				CommonBoxID			=boxRT.GoldCommonIndex;
+				VeryRareIndex		=boxRT.GoldVeryRareIndex;
+				RareIndex			=boxRT.GoldRareIndex;
+				UncommonIndex		=boxRT.GoldUncommonIndex;
+				CommonIndex			=boxRT.GoldCommonIndex;
 				break;
 		}
 		
 		BoxDropOriData boxDrop=BoxDropLoader.GetBoxDropOriData(BoxItemStart+0);
 		objectItems1.SetActiveRecursively(true);
-		switch(VeryRareBoxID)
+		switch(VeryRareIndex)
 		{
 			case 0:
 				SetItemSpriteLabel(boxDrop.boxDropType1, boxDrop.item1_id, boxDrop.item1_num, sItem1, lItem1, sOwned1);
@@ -155,7 +155,7 @@ public class UI_Shop_BoxInfo : MonoBehaviour
 		
 		boxDrop=BoxDropLoader.GetBoxDropOriData(BoxItemStart+1);
 		objectItems2.SetActiveRecursively(true);
-		switch(RareBoxID)
+		switch(RareIndex)
 		{
 			case 0:
 				SetItemSpriteLabel(boxDrop.boxDropType1, boxDrop.item1_id, boxDrop.item1_num, sItem2, lItem2, sOwned2);
@@ -176,7 +176,7 @@ public class UI_Shop_BoxInfo : MonoBehaviour
 		
 		boxDrop=BoxDropLoader.GetBoxDropOriData(BoxItemStart+2);
 		objectItems3.SetActiveRecursively(true);
-		switch(UncommonBoxID)
+		switch(UncommonIndex)
 		{
 			case 0:
 				SetItemSpriteLabel(boxDrop.boxDropType1, boxDrop.item1_id, boxDrop.item1_num, sItem3, lItem3, sOwned3);
@@ -197,7 +197,7 @@ public class UI_Shop_BoxInfo : MonoBehaviour
 		
 		boxDrop=BoxDropLoader.GetBoxDropOriData(BoxItemStart+3);
 		objectItems4.SetActiveRecursively(true);
-		switch(CommonBoxID)
+		switch(CommonIndex)
 		{
 			case 0:
 				SetItemSpriteLabel(boxDrop.boxDropType1, boxDrop.item1_id, boxDrop.item1_num, sItem4, lItem4, sOwned4);
