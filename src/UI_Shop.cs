@@ -250,20 +250,20 @@ public class UI_Shop : MonoInstance<UI_Shop>, UIBase
 				uiPanel2.depth=beferoDepth;
 				uiPanel2.SetDirty();
 				
-				UIButton uiButton1=UI_Manage.GetInstance().uiCommon.uiBackMoneyBlood.buttonBack;
-				UIPanel uiPanel3=uiButton1.gameObject.AddComponent<UIPanel>();
+				UIButton backButton=UI_Manage.GetInstance().uiCommon.uiBackMoneyBlood.buttonBack;
+				UIPanel uiPanel3=backButton.gameObject.AddComponent<UIPanel>();
 				uiPanel3.depth=22;
 				uiPanel3.SetDirty();
-				uiButton1.gameObject.SetActiveRecursively(false);
-				uiButton1.gameObject.SetActiveRecursively(true);
+				backButton.gameObject.SetActiveRecursively(false);
+				backButton.gameObject.SetActiveRecursively(true);
 				
 				UI_Manage.GetInstance().uiCommon.uiBackMoneyBlood.gameObject.GetComponent<UIPanel>().SetDirty();
 				this.gameObject.GetComponent<UIPanel>().SetDirty();
 				uiEquipmentList.uiCenterOnChild.enabled=false;
 				break;
 			case UIShopTutorialStep.Step_Recover:
-				uiButton1=UI_Manage.GetInstance().uiCommon.uiBackMoneyBlood.buttonBack;
-				Object.Destroy(uiButton1.gameObject.GetComponent<UIPanel>());
+				backButton=UI_Manage.GetInstance().uiCommon.uiBackMoneyBlood.buttonBack;
+				Object.Destroy(backButton.gameObject.GetComponent<UIPanel>());
 				UI_Manage.GetInstance().uiCommon.uiBackMoneyBlood.GetComponent<UIPanel>().SetDirty();
 				break;
 		}
