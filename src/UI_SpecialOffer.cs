@@ -265,12 +265,12 @@ public class UI_SpecialOffer : MonoInstance<UI_SpecialOffer>, UIBase
 		{
 			// After the first visit the carousel opens on a random offer; on the first visit it
 			// stays on the first one.
-			int randomRange = Random.Range(0, specialOfferList.Count);
-			if (randomRange >= 0 && randomRange < specialOfferList.Count)
+			int randomIndex = Random.Range(0, specialOfferList.Count);
+			if (randomIndex >= 0 && randomIndex < specialOfferList.Count)
 			{
 				uiScrollView.ResetPosition();
 				uiCenterOnChild.Recenter();
-				uiCenterOnChild.CenterOn(specialOfferList[randomRange].transform);
+				uiCenterOnChild.CenterOn(specialOfferList[randomIndex].transform);
 			}
 			else
 			{
