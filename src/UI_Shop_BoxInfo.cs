@@ -95,46 +95,46 @@ public class UI_Shop_BoxInfo : MonoBehaviour
 		BoxOriData			boxOri	=BoxLoader.GetBoxOriData(BoxID);
 		
 		int         BoxItemStart		=0;
-		int			VeryRareBoxID		=0;
-		int			RareBoxID			=0;
-		int			UncommonBoxID		=0;
-		int			CommonBoxID			=0;
+		int			VeryRareIndex		=0;
+		int			RareIndex			=0;
+		int			UncommonIndex		=0;
+		int			CommonIndex			=0;
 		
 		switch(boxOri.boxType)
 		{
 			case BoxType.Wooden:
 				BoxItemStart		=0;
-				VeryRareBoxID		=boxRT.WoodenVeryRareIndex;
-				RareBoxID			=boxRT.WoodenRareIndex;
-				UncommonBoxID		=boxRT.WoodenUncommonIndex;
-				CommonBoxID			=boxRT.WoodenCommonIndex;
+				VeryRareIndex		=boxRT.WoodenVeryRareIndex;
+				RareIndex			=boxRT.WoodenRareIndex;
+				UncommonIndex		=boxRT.WoodenUncommonIndex;
+				CommonIndex			=boxRT.WoodenCommonIndex;
 				break;
 			case BoxType.Bronze:
 				BoxItemStart		=4;
-				VeryRareBoxID		=boxRT.BronzeVeryRareIndex;
-				RareBoxID			=boxRT.BronzeRareIndex;
-				UncommonBoxID		=boxRT.BronzeUncommonIndex;
-				CommonBoxID			=boxRT.BronzeCommonIndex;
+				VeryRareIndex		=boxRT.BronzeVeryRareIndex;
+				RareIndex			=boxRT.BronzeRareIndex;
+				UncommonIndex		=boxRT.BronzeUncommonIndex;
+				CommonIndex			=boxRT.BronzeCommonIndex;
 				break;
 			case BoxType.Silver:
 				BoxItemStart		=8;
-				VeryRareBoxID		=boxRT.SilverVeryRareIndex;
-				RareBoxID			=boxRT.SilverRareIndex;
-				UncommonBoxID		=boxRT.SilverUncommonIndex;
-				CommonBoxID			=boxRT.SilverCommonIndex;
+				VeryRareIndex		=boxRT.SilverVeryRareIndex;
+				RareIndex			=boxRT.SilverRareIndex;
+				UncommonIndex		=boxRT.SilverUncommonIndex;
+				CommonIndex			=boxRT.SilverCommonIndex;
 				break;
 			case BoxType.Gold:
 				BoxItemStart		=12;
-				VeryRareBoxID		=boxRT.GoldVeryRareIndex;
-				RareBoxID			=boxRT.GoldRareIndex;
-				UncommonBoxID		=boxRT.GoldUncommonIndex;
-				CommonBoxID			=boxRT.GoldCommonIndex;
+				VeryRareIndex		=boxRT.GoldVeryRareIndex;
+				RareIndex			=boxRT.GoldRareIndex;
+				UncommonIndex		=boxRT.GoldUncommonIndex;
+				CommonIndex			=boxRT.GoldCommonIndex;
 				break;
 		}
 		
 		BoxDropOriData boxDrop=BoxDropLoader.GetBoxDropOriData(BoxItemStart+0);
 		objectItems1.SetActiveRecursively(true);
-		switch(VeryRareBoxID)
+		switch(VeryRareIndex)
 		{
 			case 0:
 				SetItemSpriteLabel(boxDrop.boxDropType1, boxDrop.item1_id, boxDrop.item1_num, sItem1, lItem1, sOwned1);
@@ -155,7 +155,7 @@ public class UI_Shop_BoxInfo : MonoBehaviour
 		
 		boxDrop=BoxDropLoader.GetBoxDropOriData(BoxItemStart+1);
 		objectItems2.SetActiveRecursively(true);
-		switch(RareBoxID)
+		switch(RareIndex)
 		{
 			case 0:
 				SetItemSpriteLabel(boxDrop.boxDropType1, boxDrop.item1_id, boxDrop.item1_num, sItem2, lItem2, sOwned2);
@@ -176,7 +176,7 @@ public class UI_Shop_BoxInfo : MonoBehaviour
 		
 		boxDrop=BoxDropLoader.GetBoxDropOriData(BoxItemStart+2);
 		objectItems3.SetActiveRecursively(true);
-		switch(UncommonBoxID)
+		switch(UncommonIndex)
 		{
 			case 0:
 				SetItemSpriteLabel(boxDrop.boxDropType1, boxDrop.item1_id, boxDrop.item1_num, sItem3, lItem3, sOwned3);
@@ -197,7 +197,7 @@ public class UI_Shop_BoxInfo : MonoBehaviour
 		
 		boxDrop=BoxDropLoader.GetBoxDropOriData(BoxItemStart+3);
 		objectItems4.SetActiveRecursively(true);
-		switch(CommonBoxID)
+		switch(CommonIndex)
 		{
 			case 0:
 				SetItemSpriteLabel(boxDrop.boxDropType1, boxDrop.item1_id, boxDrop.item1_num, sItem4, lItem4, sOwned4);
@@ -280,54 +280,54 @@ public class UI_Shop_BoxInfo : MonoBehaviour
 		lRefreshCost.text=priceInt.ToString();
 	}
 	
-	private void SetItemSpriteLabel(BoxDropType boxDropType, int boxDropID, int boxDropNum, UISprite sItem1, UILabel lItem1, UISprite sOwned1)
+	private void SetItemSpriteLabel(BoxDropType boxDropType, int boxDropID, int boxDropNum, UISprite sItem, UILabel lItem, UISprite sOwned)
 	{
 		switch(boxDropType)
 		{
 			case BoxDropType.Clothes:
-				sItem1.atlas=AtlasRgba2;
-				sItem1.spriteName=MyString.ClothesUIName[(ClothesLoader.GetClothesOriDataID(boxDropID)).src_index];
-				sItem1.MakePixelPerfect();
-				lItem1.text=string.Empty;
+				sItem.atlas=AtlasRgba2;
+				sItem.spriteName=MyString.ClothesUIName[(ClothesLoader.GetClothesOriDataID(boxDropID)).src_index];
+				sItem.MakePixelPerfect();
+				lItem.text=string.Empty;
 				if((ClothesLoader.GetClothesRealtimeData(boxDropID)).own)
 				{
-					sOwned1.gameObject.SetActiveRecursively(true);
+					sOwned.gameObject.SetActiveRecursively(true);
 				}else
 				{
-					sOwned1.gameObject.SetActiveRecursively(false);
+					sOwned.gameObject.SetActiveRecursively(false);
 				}
 				break;
 			case BoxDropType.Goods:
-				sItem1.atlas=AtlasRgba1;
-				sItem1.spriteName=MyString.GetDropItemUIName((GoodsLoader.GetGoodsOriData(boxDropID)).dropGoodsType);
-				sItem1.MakePixelPerfect();
-				lItem1.text=boxDropNum.ToString();
-				sOwned1.gameObject.SetActiveRecursively(false);
+				sItem.atlas=AtlasRgba1;
+				sItem.spriteName=MyString.GetDropItemUIName((GoodsLoader.GetGoodsOriData(boxDropID)).dropGoodsType);
+				sItem.MakePixelPerfect();
+				lItem.text=boxDropNum.ToString();
+				sOwned.gameObject.SetActiveRecursively(false);
 				break;
 			case BoxDropType.Guns:
-				sItem1.atlas=AtlasRgba2;
-				sItem1.spriteName=MyString.UIShopWeaponName[boxDropID/11];
-				sItem1.MakePixelPerfect();
-				lItem1.text=string.Empty;
+				sItem.atlas=AtlasRgba2;
+				sItem.spriteName=MyString.UIShopWeaponName[boxDropID/11];
+				sItem.MakePixelPerfect();
+				lItem.text=string.Empty;
 				if((GunLoader.GetGunRealtimeData(boxDropID)).own)
 				{
-					sOwned1.gameObject.SetActiveRecursively(true);
+					sOwned.gameObject.SetActiveRecursively(true);
 				}else
 				{
-					sOwned1.gameObject.SetActiveRecursively(false);
+					sOwned.gameObject.SetActiveRecursively(false);
 				}
 				break;
 			case BoxDropType.Knifes:
-				sItem1.atlas=AtlasRgba2;
-				sItem1.spriteName=MyString.UIShopWeaponName[22+boxDropID];
-				sItem1.MakePixelPerfect();
-				lItem1.text=string.Empty;
+				sItem.atlas=AtlasRgba2;
+				sItem.spriteName=MyString.UIShopWeaponName[22+boxDropID];
+				sItem.MakePixelPerfect();
+				lItem.text=string.Empty;
 				if((KnifeLoader.GetKnifeRealtimeData(boxDropID)).own)
 				{
-					sOwned1.gameObject.SetActiveRecursively(true);
+					sOwned.gameObject.SetActiveRecursively(true);
 				}else
 				{
-					sOwned1.gameObject.SetActiveRecursively(false);
+					sOwned.gameObject.SetActiveRecursively(false);
 				}
 				break;
 		}
