@@ -17,9 +17,4 @@ public class MessageDispatcher
 		}
 		entity.HandleMessage(new Telegram(sender, receiver, msg, extraInfo));
 	}
-
-	public void DispatchMsg(int sender, int receiver, int msg)
-	{
-		DispatchMsg(sender, receiver, (FSMMessageType)msg);
-	}
 }

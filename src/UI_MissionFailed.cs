@@ -346,7 +346,7 @@ public class UI_MissionFailed : MonoInstance<UI_MissionFailed>, UIBase
 	{
 		MissionCtrl.GetInstance().RetryMission();
 		Hide();
-		MessageDispatcher.Instance.DispatchMsg(0,GameCtrl.GetInstance().m_pCtrlPlayer.ID(), (int)FSMMessageType.MyCtrl_RecoverSuccess);
+		MessageDispatcher.Instance.DispatchMsg(0,GameCtrl.GetInstance().m_pCtrlPlayer.ID(), FSMMessageType.MyCtrl_RecoverSuccess);
 	}
 	
 	public void ContinueMission( bool IsFree )
@@ -385,7 +385,7 @@ public class UI_MissionFailed : MonoInstance<UI_MissionFailed>, UIBase
 		UI_Manage.GetInstance().uiCommon.uiBackMoneyBlood.UpdateBlood();
 		UI_Manage.GetInstance().uiCommon.uiBackMoneyBlood.UpdateMoney();
 		
-		MessageDispatcher.Instance.DispatchMsg(0,GameCtrl.GetInstance().m_pCtrlPlayer.ID(), (int)FSMMessageType.MyCtrl_RecoverSuccess);
+		MessageDispatcher.Instance.DispatchMsg(0,GameCtrl.GetInstance().m_pCtrlPlayer.ID(), FSMMessageType.MyCtrl_RecoverSuccess);
 		Hide();
 	}
 	
@@ -400,7 +400,7 @@ public class UI_MissionFailed : MonoInstance<UI_MissionFailed>, UIBase
 		UI_Manage.GetInstance().uiCommon.uiBackMoneyBlood.UpdateBlood();
 		UI_Manage.GetInstance().uiCommon.uiBackMoneyBlood.UpdateMoney();
 		
-		MessageDispatcher.Instance.DispatchMsg(0,GameCtrl.GetInstance().m_pCtrlPlayer.ID(), (int)FSMMessageType.MyCtrl_RecoverSuccess);
+		MessageDispatcher.Instance.DispatchMsg(0,GameCtrl.GetInstance().m_pCtrlPlayer.ID(), FSMMessageType.MyCtrl_RecoverSuccess);
 		Hide();
 	}
 	
